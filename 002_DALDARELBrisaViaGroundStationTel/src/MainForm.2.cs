@@ -47,7 +47,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                     }
                 }
 
-                if (packet.SatelliteStatus.Value.FmPacketMode == Cute17_2_FM_Parser.EnumFmPacketMode.FILES_UPLOAD && packet.UpdateRequestDataset.Available)
+                if (packet.SatelliteStatus.Value.FmPacketMode == Cute17_2_FM_Parser.EnumFmPacketMode.MainUpdate && packet.UpdateRequestDataset.Available)
                 {
                     CurrentPacketInfomation.UpdateRequestDataset = packet.UpdateRequestDataset;
                     
@@ -107,7 +107,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                     #endregion
                 }
                 #region ファイルダウンロード
-                if (packet.SatelliteStatus.Value.FmPacketMode == Cute17_2_FM_Parser.EnumFmPacketMode.Files_Download && packet.FileDonwloadSegmentDataset.Available)
+                if (packet.SatelliteStatus.Value.FmPacketMode == Cute17_2_FM_Parser.EnumFmPacketMode.FileDownload && packet.FileDonwloadSegmentDataset.Available)
                 {
                     Cute17_2_FM_Parser.FileDownloadSegmentDataset f = packet.FileDonwloadSegmentDataset.Value;
                     CurrentPacketInfomation.FileDonwloadSegmentDataset.Value = f;
@@ -502,7 +502,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                         r = () =>
                         {
                             Thread.Sleep(2000);
-                            this.tnc555ForFT736.SetMode(EnumTncMode.位相なしバイポーラ);
+                            this.tnc555ForFT736.SetMode(EnumTncMode.AFSK_Ax25);
                         };
                     }
                     Thread t = new Thread(r);
@@ -534,7 +534,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                         r = () =>
                         {
                             Thread.Sleep(2000);
-                            this.tnc555ForIC910.SetMode(EnumTncMode.位相ｎｏｎ_9600ｂｐｓ);
+                            this.tnc555ForIC910.SetMode(EnumTncMode.GMSK_Ax25);
                         };
                     }
                     Thread t = new Thread(r);
@@ -611,32 +611,32 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
 
         private void radioButtonFt736Ax25_Click(object sender, EventArgs e)//TNCMultiplexerシリアル切替
         {
-            tncMultiplexer.SelectedTNCForFT736 = EnumSelectedTNC.AX25;
+            tncMultiplexer.SelectedTNCForFT736 = EnumSelectedTNC.TNC555;
         }
 
         private void radioButtonFt736Srll_Click(object sender, EventArgs e)
         {
-            tncMultiplexer.SelectedTNCForFT736 = EnumSelectedTNC.SRLL;
+            tncMultiplexer.SelectedTNCForFT736 = EnumSelectedTNC.SRLL_TNC;
         }
 
         private void radioButtonFt847Ax25_Click(object sender, EventArgs e)
         {
-            tncMultiplexer.SelectedTNCForDownlink = EnumSelectedTNC.AX25;
+            tncMultiplexer.SelectedTNCForDownlink = EnumSelectedTNC.TNC555;
         }
 
         private void radioButtonFt847Srll_Click(object sender, EventArgs e)
         {
-            tncMultiplexer.SelectedTNCForDownlink = EnumSelectedTNC.SRLL;
+            tncMultiplexer.SelectedTNCForDownlink = EnumSelectedTNC.SRLL_TNC;
         }
 
         private void radioButtonIc910Ax25_Click(object sender, EventArgs e)
         {
-            tncMultiplexer.SelectedTNCForIC910 = EnumSelectedTNC.AX25;
+            tncMultiplexer.SelectedTNCForIC910 = EnumSelectedTNC.TNC555;
         }
 
         private void radioButtonIc910Srll_Click(object sender, EventArgs e)
         {
-            tncMultiplexer.SelectedTNCForIC910 = EnumSelectedTNC.SRLL;
+            tncMultiplexer.SelectedTNCForIC910 = EnumSelectedTNC.SRLL_TNC;
         }
 
         private void buttonTncMultiplexerAllAx25_Click(object sender, EventArgs e)
@@ -695,7 +695,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                         {
                             if (this.ashidaTnc.Connected)
                             {
-                                this.ashidaTnc.SetMode(EnumTncMode.位相付き独立バイポーラ);
+                                this.ashidaTnc.SetMode(EnumTncMode.AFSK_SRLL);
                                 return this.ashidaTnc;
                             }
                             else
@@ -721,7 +721,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                         {
                             if (this.ashidaTnc.Connected)
                             {
-                                this.ashidaTnc.SetMode(EnumTncMode.ベルス９６００bps);
+                                this.ashidaTnc.SetMode(EnumTncMode.GMSK_SRLL);
                                 return this.ashidaTnc;
                             }
                             else

@@ -74,11 +74,11 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                 {
                     if (radioButtonUplinkAfskAx25.Checked)
                     {
-                        tnc555ForFT736.SetMode(EnumTncMode.AFSK);
+                        tnc555ForFT736.SetMode(EnumTncMode.AFSK_Ax25);
                     }
                     else if (radioButtonUplinkGmskAx25.Checked)
                     {
-                        tnc555ForFT736.SetMode(EnumTncMode.GMSK);
+                        tnc555ForFT736.SetMode(EnumTncMode.GMSK_Ax25);
                     }
                 }
             }
@@ -88,11 +88,11 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                 {
                     if (radioButtonUplinkAfskAx25.Checked)
                     {
-                        tnc555ForIC910.SetMode(EnumTncMode.AFSK);
+                        tnc555ForIC910.SetMode(EnumTncMode.AFSK_Ax25);
                     }
                     else if (radioButtonUplinkGmskAx25.Checked)
                     {
-                        tnc555ForIC910.SetMode(EnumTncMode.GMSK);
+                        tnc555ForIC910.SetMode(EnumTncMode.GMSK_Ax25);
                     }
                 }
             }
@@ -171,7 +171,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
 
                 try
                 {
-                    byte pdaNumber = CurrentPacketInfomation.PdaStatus.Value.PdaNumber;
+                    byte pdaNumber = (byte)CurrentPacketInfomation.PdaStatus.Value.PdaNumber;
                     byte imageId = (byte)comboBoxDownloadImageID.SelectedItem;
                     EnumImageFormat format = (EnumImageFormat)comboBoxDownloadImageFormat.SelectedItem;
                     receivedImage = new ReceivedImage();
@@ -197,7 +197,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                 Cute17Packet analyzedPacket = packets[packets.Count - 1];
                 if (analyzedPacket.SatelliteStatus.Available)
                 {
-                    if (analyzedPacket.SatelliteStatus.Value.FmPacketMode != EnumFmPacketMode.VALIDITY) continue;
+                    if (analyzedPacket.SatelliteStatus.Value.FmPacketMode != EnumFmPacketMode.Picture) continue;
                 }
 
                 List<byte> commandList = new List<byte>();
@@ -427,7 +427,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
         {
             if (tnc555ForDownlink.Connected)
             {
-                tnc555ForDownlink.SetMode(EnumTncMode.AFSK);
+                tnc555ForDownlink.SetMode(EnumTncMode.AFSK_Ax25);
             }
         }
 
@@ -435,7 +435,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
         {
             if (tnc555ForDownlink.Connected)
             {
-                tnc555ForDownlink.SetMode(EnumTncMode.GMSK);
+                tnc555ForDownlink.SetMode(EnumTncMode.GMSK_Ax25);
             }
         }
 
@@ -669,15 +669,15 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
             {
                 if (radioButtonUpdateDevide_64.Checked)
                 {
-                    return EnumUpdateFilePartitionMode.DIVIDE_BY_64BYTE;
+                    return EnumUpdateFilePartitionMode._64;
                 }
                 else if (radioButtonUpdateDevide_32.Checked)
                 {
-                    return EnumUpdateFilePartitionMode.DIVIDE_BY_32BYTE;
+                    return EnumUpdateFilePartitionMode._32;
                 }
                 else
                 {
-                    return EnumUpdateFilePartitionMode.DIVIDE_BY_128BYTE;
+                    return EnumUpdateFilePartitionMode._16;
                 }
             }
 
@@ -688,7 +688,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
             {
                 if (radioButtonUpdateMain.Checked)
                 {
-                    return EnumUpdateProgramKind.MAIN;
+                    return EnumUpdateProgramKind.Main;
                 }
                 if (radioButtonUpdateAds.Checked)
                 {
@@ -700,9 +700,9 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                 }
                 if (radioButtonUpdatePicture.Checked)
                 {
-                    return EnumUpdateProgramKind.IMAGE;
+                    return EnumUpdateProgramKind.TakePicture;
                 }
-                return EnumUpdateProgramKind.OTHER;
+                return EnumUpdateProgramKind.Other;
             }
         }
 
@@ -830,7 +830,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
             cmdByteList.AddRange(BitConverter.GetBytes(fileLength));
             cmdByteList.AddRange(md5sum);
 
-            if(updateKind == EnumUpdateProgramKind.OTHER)
+            if(updateKind == EnumUpdateProgramKind.Other)
             {
                 string relativePath = this.textBoxUpdateOtherFilename.Text;
                 byte[] relativePathAsBytea = Encoding.ASCII.GetBytes(relativePath);

@@ -8,12 +8,10 @@ using System.Threading;
 using System.Windows.Forms;
 
 
-using TncClientLibrary;
 
 using Cute17_2_FM_Parser;
 
 
-using BrisaViaLibrary;
 
 
 namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm

@@ -32,7 +32,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
 			this.label6 = new System.Windows.Forms.Label();
 			this.label5 = new System.Windows.Forms.Label();
 			this.propertyPanelDeviceSettings = new PropertyPanel();
-			this.checkBoxConnectBelnovanTnc = new System.Windows.Forms.CheckBox();
+			this.checkBoxConnectAshidaTnc = new System.Windows.Forms.CheckBox();
 			this.groupBoxTncMultiplexer = new System.Windows.Forms.GroupBox();
 			this.buttonTncMultiplexerAllAx25 = new System.Windows.Forms.Button();
 			this.groupBoxTncIc910 = new System.Windows.Forms.GroupBox();
@@ -355,7 +355,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
 			this.tabPageConnect.Controls.Add(this.label6);
 			this.tabPageConnect.Controls.Add(this.label5);
 			this.tabPageConnect.Controls.Add(this.propertyPanelDeviceSettings);
-			this.tabPageConnect.Controls.Add(this.checkBoxConnectBelnovanTnc);
+			this.tabPageConnect.Controls.Add(this.checkBoxConnectAshidaTnc);
 			this.tabPageConnect.Controls.Add(this.groupBoxTncMultiplexer);
 			this.tabPageConnect.Controls.Add(this.checkBoxConnectUplinkTncFt736);
 			this.tabPageConnect.Controls.Add(this.checkBoxConnectUplinkTncIc910);
@@ -435,19 +435,19 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
 			this.propertyPanelDeviceSettings.Size = new System.Drawing.Size(229, 508);
 			this.propertyPanelDeviceSettings.TabIndex = 7;
 			// 
-			// checkBoxConnectBelnovanTnc
+			// checkBoxConnectAshidaTnc
 			// 
-			this.checkBoxConnectBelnovanTnc.Appearance = System.Windows.Forms.Appearance.Button;
-			this.checkBoxConnectBelnovanTnc.AutoSize = true;
-			this.checkBoxConnectBelnovanTnc.FlatStyle = System.Windows.Forms.FlatStyle.System;
-			this.checkBoxConnectBelnovanTnc.Location = new System.Drawing.Point(124, 97);
-			this.checkBoxConnectBelnovanTnc.Name = "checkBoxConnectBelnovanTnc";
-			this.checkBoxConnectBelnovanTnc.Size = new System.Drawing.Size(57, 22);
-			this.checkBoxConnectBelnovanTnc.TabIndex = 4;
-			this.checkBoxConnectBelnovanTnc.Text = "Connect";
-			this.checkBoxConnectBelnovanTnc.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-			this.checkBoxConnectBelnovanTnc.UseVisualStyleBackColor = true;
-			this.checkBoxConnectBelnovanTnc.CheckedChanged += new System.EventHandler(this.checkBoxConnectBelnovanTnc_CheckedChanged);
+			this.checkBoxConnectAshidaTnc.Appearance = System.Windows.Forms.Appearance.Button;
+			this.checkBoxConnectAshidaTnc.AutoSize = true;
+			this.checkBoxConnectAshidaTnc.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.checkBoxConnectAshidaTnc.Location = new System.Drawing.Point(124, 97);
+			this.checkBoxConnectAshidaTnc.Name = "checkBoxConnectAshidaTnc";
+			this.checkBoxConnectAshidaTnc.Size = new System.Drawing.Size(57, 22);
+			this.checkBoxConnectAshidaTnc.TabIndex = 4;
+			this.checkBoxConnectAshidaTnc.Text = "Connect";
+			this.checkBoxConnectAshidaTnc.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+			this.checkBoxConnectAshidaTnc.UseVisualStyleBackColor = true;
+			this.checkBoxConnectAshidaTnc.CheckedChanged += new System.EventHandler(this.checkBoxConnectAshidaTnc_CheckedChanged);
 			// 
 			// groupBoxTncMultiplexer
 			// 
@@ -1503,9 +1503,9 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
 			this.comboBoxDownloadImageFormat.FormattingEnabled = true;
 			this.comboBoxDownloadImageFormat.Items.AddRange(new object[] {
             Cute17_2_FM_Parser.EnumImageFormat.Jpeg,
-            Cute17_2_FM_Parser.EnumImageFormat.Bmp,
-            Cute17_2_FM_Parser.EnumImageFormat.Raw,
-            Cute17_2_FM_Parser.EnumImageFormat.Png});
+            Cute17_2_FM_Parser.EnumImageFormat.Binary,
+            Cute17_2_FM_Parser.EnumImageFormat.Yuv,
+            Cute17_2_FM_Parser.EnumImageFormat.Thumbnail});
 			this.comboBoxDownloadImageFormat.Location = new System.Drawing.Point(509, 39);
 			this.comboBoxDownloadImageFormat.Name = "comboBoxDownloadImageFormat";
 			this.comboBoxDownloadImageFormat.Size = new System.Drawing.Size(71, 20);

@@ -11,7 +11,6 @@ using Cute17_2_FM_Parser;
 using Cute17_2_FM_Parser.TelemetryDefinitions;
 using System.Collections.Generic;
 using System.Linq;
-using TncClientLibrary;
 using System.Security.Cryptography;
 
 
@@ -52,7 +51,6 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
         private ToolStripMenuItem specialToolStripMenuItem;
         private ToolStripMenuItem setTimeToolStripMenuItem;
         private ToolStripMenuItem setTle1ToolStripMenuItem;
-		private System.ComponentModel.IContainer components;
 
 		TNC555Client tnc555ForDownlink = new TNC555Client("XX0AAA", "XX0BBB");
 		TNC555Client tnc555ForFT736 = new TNC555Client("XX0AAA", "XX0BBB");

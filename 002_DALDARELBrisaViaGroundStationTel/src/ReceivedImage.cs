@@ -25,7 +25,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
         /// <summary>
         /// JPEG is the format assumed until SetImage adopts a packet's format.
         /// </summary>
-        private EnumImageFormat imageFormat = EnumImageFormat.JPEG;
+        private EnumImageFormat imageFormat = EnumImageFormat.Jpeg;
         private uint fileSize;
 
         /// <summary>
@@ -226,7 +226,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
             if (!packet.SatelliteStatus.Available) return false;
 
             // PDA写真伝送中でなければFALSE
-            if (packet.SatelliteStatus.Value.FmPacketMode != EnumFmPacketMode.PictureDownloading) return false;
+            if (packet.SatelliteStatus.Value.FmPacketMode != EnumFmPacketMode.Picture) return false;
 
             // 画像データがなければFALSE
             if (!packet.PictureSegmentDataset.Available) return false;
@@ -442,16 +442,16 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
 
             switch (this.ImageFormat)
             {
-                case EnumImageFormat.BINARY:
+                case EnumImageFormat.Binary:
                     filename += "bin";
                     break;
-                case EnumImageFormat.YUV:
+                case EnumImageFormat.Yuv:
                     filename += "yuv";
                     break;
-                case EnumImageFormat.JPEG:
+                case EnumImageFormat.Jpeg:
                     filename += "jpg";
                     break;
-                case EnumImageFormat.JPEGMeta:
+                case EnumImageFormat.Thumbnail:
                     filename += "jpeg";
                     break;
                 // An unlisted format leaves the name ending in a bare dot.

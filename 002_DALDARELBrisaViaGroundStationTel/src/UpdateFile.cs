@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.IO;
 using Cute17_2_FM_Parser;
+using Cute17_2_FM_Parser.TelemetryDefinitions;
 
 namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
 {
@@ -91,9 +92,9 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
 
             switch (partitionMode)
             {
-                case EnumUpdateFilePartitionMode._64byte:   dataSize = DIVIDE = 64; break;
-                case EnumUpdateFilePartitionMode._128byte:  dataSize = DIVIDE = 32; break;
-                case EnumUpdateFilePartitionMode._256byte:  dataSize = DIVIDE = 16; break;
+                case EnumUpdateFilePartitionMode._64:   dataSize = DIVIDE = 64; break;
+                case EnumUpdateFilePartitionMode._32:  dataSize = DIVIDE = 32; break;
+                case EnumUpdateFilePartitionMode._16:  dataSize = DIVIDE = 16; break;
                 default: dataSize = DIVIDE = 64; break;
             }
 
