@@ -12,7 +12,7 @@ namespace Cute17_2_FM_Parser
 
         private SatData<UpdateRequestDataset> updateRequestDataset = new SatData<UpdateRequestDataset>();
 
-        private SatData<FileDownloadSegmentDataset> fileDonwloadSegmentDataset;
+        private SatData<FileDownloadSegmentDataset> fileDonwloadSegmentDataset = new SatData<FileDownloadSegmentDataset>();
 
         public SatData<SatelliteStatus> SatelliteStatus
         {
@@ -253,6 +253,10 @@ namespace Cute17_2_FM_Parser
 
                 case EnumFmPacketMode.MainUpdate:
                     this.parseUpdatePacket(this.rawData);
+                    break;
+
+                case EnumFmPacketMode.FileDownload:
+                    this.parseFileDownloadPacket(this.rawData);
                     break;
 
                 case EnumFmPacketMode.PerfectSensorData:

@@ -58,6 +58,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
             if (dialog.ShowDialog() == DialogResult.OK)
             {
                 textBoxDownloadSaveFilePath.Text = dialog.FileName;
+                downloadFile.SaveFilePath = dialog.FileName;
             }
         }
 
@@ -308,6 +309,9 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
         private void buttonPictureRefresh_Click(object sender, EventArgs e)
         {
             receivedImage = new ReceivedImage();
+            this.panelPictureProgress.Controls.Clear();
+            this.panelPictureProgress.Controls.Add(this.receivedImage.StatusMapping);
+            this.receivedImage.StatusMapping.Dock = DockStyle.Fill;
         }
 
         private void buttonSendPictureDeleteOrder_Click(object sender, EventArgs e)

@@ -1,0 +1,71 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using DALDAREL.BrisaVia.GroundStation.TelmetiaTerm;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace GroundStation.Tests
+{
+    /// <summary>
+    /// The program's window, shown in a fresh working folder that holds its config file, with
+    /// access to its private controls and fields by their names.
+    /// </summary>
+    sealed class App : IDisposable
+    {
+        public readonly MainForm Form;
+        public readonly string Folder;
+        readonly string previousFolder = Environment.CurrentDirectory;
+
+        public App()
+        {
+            Folder = NewFolder();
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Cute17ControllerConfig.xml"), Path.Combine(Folder, "Cute17ControllerConfig.xml"));
+            Environment.CurrentDirectory = Folder;
+            Form = new MainForm();
+            Form.Show();
+        }
+
+        public static string NewFolder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "groundstation-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+
+        public T Get<T>(string name)
+        {
+            return (T)typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
+        }
+
+        /// <summary>
+        /// Clicks a button as a user would: through the Click handler the designer attached.
+        /// </summary>
+        public void Click(string button)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Get<Control>(button), new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// Types a line into "code" and presses "analyze".
+        /// </summary>
+        public void Analyse(string line)
+        {
+            Get<TextBox>("textBoxCodeAnalyze").Text = line;
+            Click("Btn_code_analyze");
+        }
+
+        public void Analyse(byte[] packet)
+        {
+            Analyse(BitConverter.ToString(packet));
+        }
+
+        public void Dispose()
+        {
+            Form.Dispose();
+            Environment.CurrentDirectory = previousFolder;
+            Directory.Delete(Folder, true);
+        }
+    }
+}
