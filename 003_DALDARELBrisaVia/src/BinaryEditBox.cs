@@ -713,9 +713,10 @@ namespace DALDAREL.BrisaVia {
 
       // オフセット調整
       columnStartAddress += startRow * 16;
-      // Covers the rows from startRow up to, but not including, endRow. startRow 0 and endRow 2
-      // give 32 bytes. drawTextHex also stops at the last visible address.
-      int length = (endRow - startRow) * 16;
+      // Covers the rows from startRow through endRow, ending at the last byte of the data.
+      // startRow 0 and endRow 2 with 40 bytes give 40. drawTextHex also stops at the last visible
+      // address.
+      int length = Math.Min((endRow - startRow + 1) * 16, this.dataList.Count - columnStartAddress);
 
             // The text is drawn first. If the hex column owns the selection, the selected part is
             // painted over it with the Highlight background and the text colour inverted.
@@ -810,9 +811,8 @@ namespace DALDAREL.BrisaVia {
 
             // オフセット調整
             columnStartAddress += startRow * 16;
-            // The same half-open row range as the hex column: endRow itself is left to
-            // drawTextAscii's own end handling.
-            int length = (endRow - startRow) * 16;
+            // The same row range as the hex column, through endRow and the last byte of the data.
+            int length = Math.Min((endRow - startRow + 1) * 16, this.dataList.Count - columnStartAddress);
 
             this.drawTextAscii(columnStartAddress, length);
             if (this.SelectionStart <= columnStartAddress) {

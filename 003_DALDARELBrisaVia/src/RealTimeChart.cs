@@ -302,12 +302,12 @@ namespace DALDAREL.BrisaVia
             get
             {
                 TimeSpan span = DateTime.Now - this.startTime;
-                if (span.Seconds < this.panelGrid.Width)
+                if (span.TotalSeconds < this.panelGrid.Width)
                 {
                     return this.panelGrid.Width;
                 }
 
-                return (DateTime.Now - this.startTime).Seconds;
+                return (int)(DateTime.Now - this.startTime).TotalSeconds;
             }
         }
 
@@ -381,6 +381,7 @@ namespace DALDAREL.BrisaVia
         public void Start()
         {
             this.startTime = DateTime.Now;
+            this.timerForRefresh.Start();
         }
 
         /// <summary>
@@ -417,7 +418,7 @@ namespace DALDAREL.BrisaVia
             }
 
             returnValue = new PointF(
-                (float)(ts.Milliseconds/1000D),
+                (float)ts.TotalSeconds,
                 (float)(this.panelGrid.Height * (1.0 - position))
                 );
 
@@ -549,7 +550,7 @@ namespace DALDAREL.BrisaVia
                 SamplePoint item = this.items[i];
 
                 TimeSpan ts = item.Time - this.startTime;
-                if (ts.Seconds > startPoint)
+                if (ts.TotalSeconds > startPoint)
                 {
                     startIndex = i;
                     break;
@@ -559,7 +560,7 @@ namespace DALDAREL.BrisaVia
             // 一番最後に終わる時間を検索します
             for (int j = startIndex + 1; j < this.items.Count; j++)
             {
-                if ((this.items[j].Time - this.startTime).Seconds > endPoint)
+                if ((this.items[j].Time - this.startTime).TotalSeconds > endPoint)
                 {
                     endIndex = j;
                     break;
@@ -584,6 +585,7 @@ namespace DALDAREL.BrisaVia
 
         private void timerForRefresh_Tick(object sender, EventArgs e)
         {
+            this.panelGrid.Invalidate();
         }
 
     }
