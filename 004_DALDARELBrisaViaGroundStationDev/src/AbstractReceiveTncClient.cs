@@ -51,7 +51,7 @@ namespace DALDAREL.BrisaVia.GroundStation.Device.TNC
         public AbstractReceiveTncClient(string myCall, string destinationCall)
             : base(myCall, destinationCall)
         {
-            this.RegularExpression = string.Format(@"[?.*?]?.*?{0}\>{1}.*?:",
+            this.RegularExpression = string.Format(@"(\[.*?\].*?)?{0}\>{1}.*?:",
                 destinationCall,
                 myCall);
 
