@@ -31,6 +31,21 @@ namespace GroundStation.Tests
         }
 
         [Fact]
+        public void WindowStartsWithFourTabsAndTheConfiguredTncsAndCommands()
+        {
+            using (App app = new App())
+            {
+                Assert.Equal("FM_analyzer", app.Form.Text);
+                Assert.Equal(new[] { "code input", "解析(HK)", "解析2", "画像転送" },
+                    app.Get<TabControl>("tabControlTerminal").TabPages.Cast<TabPage>().Select(p => p.Text).ToArray());
+                Assert.Equal(10001, app.Get<DALDAREL.BrisaVia.GroundStation.Device.TNC.TNC555Client>("tnc555ForDownlink").ConnectionSettings.PortNumber);
+                Assert.Equal(10005, app.Get<DALDAREL.BrisaVia.GroundStation.Device.TNC.TNCMultiplexer>("tncMultiplexer").ConnectionSettings.PortNumber);
+                Cute17CommandMenu sys = app.Get<MenuStrip>("menuStripCommand").Items.OfType<Cute17CommandMenu>().Single();
+                Assert.Equal("53-59-53-81-8D-00", BitConverter.ToString(((Cute17CommandMenu)sys.DropDownItems[0]).Command));
+            }
+        }
+
+        [Fact]
         public void TypedLinesFillTheHousekeepingViews()
         {
             using (App app = new App())
