@@ -215,23 +215,23 @@ namespace GroundStation.Tests
         [Fact]
         public void SimpleMd5MatchesTheFrameworkAcrossBlockBoundaries()
         {
-            string folder = App.NewFolder();
-            foreach (int size in new[] { 0, 55, 56, 64, 1500 })
+            using (new WorkingFolder())
             {
-                byte[] data = Enumerable.Range(0, size).Select(i => (byte)(i * 7)).ToArray();
-                string file = Path.Combine(folder, size + ".bin");
-                File.WriteAllBytes(file, data);
+                foreach (int size in new[] { 0, 55, 56, 64, 1500 })
+                {
+                    byte[] data = Enumerable.Range(0, size).Select(i => (byte)(i * 7)).ToArray();
+                    string file = size + ".bin";
+                    File.WriteAllBytes(file, data);
 
-                Assert.Equal(MD5.Create().ComputeHash(data), SimpleMD5.MD5File(file));
+                    Assert.Equal(MD5.Create().ComputeHash(data), SimpleMD5.MD5File(file));
+                }
             }
         }
 
         [Fact]
         public void CommMemoryWritesReadsClipsAndClears()
         {
-            string previous = Environment.CurrentDirectory;
-            Environment.CurrentDirectory = App.NewFolder();
-            try
+            using (new WorkingFolder())
             {
                 CommMemory.SetData(10, new byte[] { 1, 2, 3 });
                 CommMemory.SetData(32766, new byte[] { 8, 9, 10, 11 });
@@ -244,10 +244,6 @@ namespace GroundStation.Tests
                 CommMemory.Clear();
 
                 Assert.Equal(new[] { false, false, false }, CommMemory.GetEnable(10, 3));
-            }
-            finally
-            {
-                Environment.CurrentDirectory = previous;
             }
         }
     }

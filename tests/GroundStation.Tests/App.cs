@@ -9,29 +9,40 @@ using DALDAREL.BrisaVia.GroundStation.TelmetiaTerm;
 namespace GroundStation.Tests
 {
     /// <summary>
+    /// A fresh temporary folder made the working folder until disposed, then deleted.
+    /// </summary>
+    sealed class WorkingFolder : IDisposable
+    {
+        readonly string previous = Environment.CurrentDirectory;
+        readonly string folder = Path.Combine(Path.GetTempPath(), "groundstation-" + Guid.NewGuid().ToString("N"));
+
+        public WorkingFolder()
+        {
+            Directory.CreateDirectory(folder);
+            Environment.CurrentDirectory = folder;
+        }
+
+        public void Dispose()
+        {
+            Environment.CurrentDirectory = previous;
+            Directory.Delete(folder, true);
+        }
+    }
+
+    /// <summary>
     /// The program's window, shown in a fresh working folder that holds its config file, with
     /// access to its private controls and fields by their names.
     /// </summary>
     sealed class App : IDisposable
     {
         public readonly MainForm Form;
-        public readonly string Folder;
-        readonly string previousFolder = Environment.CurrentDirectory;
+        readonly WorkingFolder folder = new WorkingFolder();
 
         public App()
         {
-            Folder = NewFolder();
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Cute17ControllerConfig.xml"), Path.Combine(Folder, "Cute17ControllerConfig.xml"));
-            Environment.CurrentDirectory = Folder;
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Cute17ControllerConfig.xml"), "Cute17ControllerConfig.xml");
             Form = new MainForm();
             Form.Show();
-        }
-
-        public static string NewFolder()
-        {
-            string folder = Path.Combine(Path.GetTempPath(), "groundstation-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            return folder;
         }
 
         public T Get<T>(string name)
@@ -64,8 +75,7 @@ namespace GroundStation.Tests
         public void Dispose()
         {
             Form.Dispose();
-            Environment.CurrentDirectory = previousFolder;
-            Directory.Delete(Folder, true);
+            folder.Dispose();
         }
     }
 }

@@ -104,9 +104,7 @@ namespace GroundStation.Tests
         [Fact]
         public void SrllSendEscapesFramesPadsToItsSizesAndRefusesLongMessages()
         {
-            string previous = Environment.CurrentDirectory;
-            Environment.CurrentDirectory = App.NewFolder();
-            try
+            using (new WorkingFolder())
             {
                 using (TncPeer peer = new TncPeer())
                 {
@@ -134,10 +132,6 @@ namespace GroundStation.Tests
                     Assert.Throws<Exception>(() => client.Send(new byte[82]));
                     client.Disconnect();
                 }
-            }
-            finally
-            {
-                Environment.CurrentDirectory = previous;
             }
         }
 
