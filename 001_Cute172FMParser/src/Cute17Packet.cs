@@ -184,7 +184,8 @@ namespace Cute17_2_FM_Parser
                             return -1;
                         }
 
-                        sourceIndex = firstCharIndex + 1;
+                        // The loop's increment moves on to the index after this start.
+                        sourceIndex = firstCharIndex;
                         break;
                     }
                     else
@@ -1054,7 +1055,7 @@ namespace Cute17_2_FM_Parser
                 year++;
             }
 
-            double middleTime = frac * 24 * 3600 + 0.5;
+            double middleTime = frac * 24 * 3600;
             int mt = (int)(middleTime * 1000);
             int hour = mt / 1000 / 3600;
             int min = mt / 1000 % 3600 / 60;

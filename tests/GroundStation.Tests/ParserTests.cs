@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Text;
 using Cute17_2_FM_Parser;
 using Xunit;
@@ -172,7 +173,7 @@ namespace GroundStation.Tests
             PerfectSensorLogDataset d = new Cute17Packet(p).PerfectSensorLogDataset.Value;
 
             Assert.Equal(2451545.0, d.JulianDay);
-            Assert.Equal(new DateTime(2000, 1, 1, 12, 0, 0, DateTimeKind.Utc), d.Time.AddMilliseconds(-d.Time.Millisecond));
+            Assert.Equal(new DateTime(2000, 1, 1, 12, 0, 0, DateTimeKind.Utc), d.Time);
             Assert.Equal(new ushort[] { 500, 501, 500, 531, 499, 499, 504, 499, 501, 499 }, Column(d.Gyro, 0));
             Assert.Equal(new ushort[] { 1023, 0, 0, 0, 0, 0, 0, 0, 0, 0 }, Column(d.Gyro, 1));
             Assert.Equal(1023, d.Gyro[9, 2]);
@@ -246,6 +247,15 @@ namespace GroundStation.Tests
             Exception e = Assert.Throws<Exception>(() => new Cute17Packet(new byte[] { 0xC0, 0x00, 0x10, 3, 1 }));
             Assert.Equal("データ長がサイズ指定より短いです", e.Message);
             Assert.Throws<Exception>(() => new Cute17Packet(new byte[] { 0xC0, 0x00, 0x10 }));
+        }
+
+        [Fact]
+        public void SearchIndexFindsAMatchRightAfterAPartialOne()
+        {
+            List<byte> source = new List<byte> { 1, 1, 2, 3 };
+
+            Assert.Equal(1, Cute17Packet.SearchIndex(source, new List<byte> { 1, 2 }, 0));
+            Assert.Equal(-1, Cute17Packet.SearchIndex(source, new List<byte> { 2, 1 }, 0));
         }
 
         static ushort[] Column(ushort[,] a, int axis)
