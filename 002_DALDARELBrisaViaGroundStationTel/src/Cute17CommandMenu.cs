@@ -49,9 +49,11 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
 
                         foreach (specialParam paramItem in commandItem.SpecialParams)
                         {
-                            CommandParamForm paramForm = new CommandParamForm();
-                            paramForm.PropertyGridSpecialParameter.SelectedObject = paramItem;
-                            paramForm.ShowDialog();
+                            using (CommandParamForm paramForm = new CommandParamForm())
+                            {
+                                paramForm.PropertyGridSpecialParameter.SelectedObject = paramItem;
+                                paramForm.ShowDialog();
+                            }
                         }
                     }
 
@@ -59,6 +61,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                         this.Owner.Invoke(new MethodInvoker(() => CommandSelected(this, e)));
                 });
 
+            taskThread.SetApartmentState(System.Threading.ApartmentState.STA);
             taskThread.Start();
         }
 
@@ -238,7 +241,6 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                     else
                     {
                         thisNode.DeleteSelf();
-                        break;
                     }
                     xPathDoc.MoveToRoot();
                     xPathIterator = xPathDoc.SelectDescendants("Include", string.Empty, true);
@@ -346,7 +348,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
 
                             if (paramNavigator.MoveToAttribute("minimum", string.Empty))
                             {
-                                Regex re = new Regex("[ \\t]*(0x)?([0-9a-fA-F]{1,3})[ \\t]*");
+                                Regex re = new Regex("[ \\t]*(0x)?([0-9a-fA-F]+)[ \\t]*");
                                 Match match=re.Match(paramNavigator.Value);
                                 if(match.Groups[2].Success)
                                     commandParam.Minimum = Convert.ToInt32(match.Groups[2].Value, match.Groups[1].Success ? 16 : 10);
@@ -358,19 +360,19 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
 
                             if (paramNavigator.MoveToAttribute("maximum", string.Empty))
                             {
-                                Regex re = new Regex("[ \\t]*(0x)?([0-9a-fA-F]{1,3})[ \\t]*");
+                                Regex re = new Regex("[ \\t]*(0x)?([0-9a-fA-F]+)[ \\t]*");
                                 Match match = re.Match(paramNavigator.Value);
                                 if (match.Groups[2].Success)
                                     commandParam.Maximum = Convert.ToInt32(match.Groups[2].Value, match.Groups[1].Success ? 16 : 10);
                                 paramNavigator.MoveToParent();
                             }
                             else
-                                commandParam.Maximum = (int)Math.Pow(255, commandParam.Size);
+                                commandParam.Maximum = (int)Math.Min(Math.Pow(256, commandParam.Size) - 1, int.MaxValue);
 
 
                             if (paramNavigator.MoveToAttribute("default", string.Empty))
                             {
-                                Regex re = new Regex("[ \\t]*(0x)?([0-9a-fA-F]{1,3})[ \\t]*");
+                                Regex re = new Regex("[ \\t]*(0x)?([0-9a-fA-F]+)[ \\t]*");
                                 Match match = re.Match(paramNavigator.Value);
                                 if (match.Groups[2].Success)
                                     commandParam.DefaultValue= Convert.ToInt32(match.Groups[2].Value, match.Groups[1].Success ? 16 : 10);
@@ -382,7 +384,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                                 while(pickIterator.CurrentPosition<pickIterator.Count)
                                 {
                                     pickIterator.MoveNext();
-                                    Regex re = new Regex("[ \\t]*(0x)?([0-9a-fA-F]{1,3})[ \\t]*");
+                                    Regex re = new Regex("[ \\t]*(0x)?([0-9a-fA-F]+)[ \\t]*");
                                     Match match = re.Match(pickIterator.Current.Value);
                                     if (match.Groups[2].Success)
                                         commandParam.PickItem.Add(Convert.ToInt32(match.Groups[2].Value, match.Groups[1].Success ? 16 : 10));
@@ -475,7 +477,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
 
                             if (paramNavigator.MoveToAttribute("minimum", string.Empty))
                             {
-                                Regex re = new Regex("[ \\t]*(0x)?([0-9a-fA-F]{1,3})[ \\t]*");
+                                Regex re = new Regex("[ \\t]*(0x)?([0-9a-fA-F]+)[ \\t]*");
                                 Match match=re.Match(paramNavigator.Value);
                                 if(match.Groups[2].Success)
                                     commandParam.Minimum = Convert.ToInt32(match.Groups[2].Value, match.Groups[1].Success ? 16 : 10);
@@ -487,19 +489,19 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
 
                             if (paramNavigator.MoveToAttribute("maximum", string.Empty))
                             {
-                                Regex re = new Regex("[ \\t]*(0x)?([0-9a-fA-F]{1,3})[ \\t]*");
+                                Regex re = new Regex("[ \\t]*(0x)?([0-9a-fA-F]+)[ \\t]*");
                                 Match match = re.Match(paramNavigator.Value);
                                 if (match.Groups[2].Success)
                                     commandParam.Maximum = Convert.ToInt32(match.Groups[2].Value, match.Groups[1].Success ? 16 : 10);
                                 paramNavigator.MoveToParent();
                             }
                             else
-                                commandParam.Maximum = (int)Math.Pow(255, commandParam.Size);
+                                commandParam.Maximum = (int)Math.Min(Math.Pow(256, commandParam.Size) - 1, int.MaxValue);
 
 
                             if (paramNavigator.MoveToAttribute("default", string.Empty))
                             {
-                                Regex re = new Regex("[ \\t]*(0x)?([0-9a-fA-F]{1,3})[ \\t]*");
+                                Regex re = new Regex("[ \\t]*(0x)?([0-9a-fA-F]+)[ \\t]*");
                                 Match match = re.Match(paramNavigator.Value);
                                 if (match.Groups[2].Success)
                                     commandParam.DefaultValue= Convert.ToInt32(match.Groups[2].Value, match.Groups[1].Success ? 16 : 10);
@@ -511,7 +513,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                                 while(pickIterator.CurrentPosition<pickIterator.Count)
                                 {
                                     pickIterator.MoveNext();
-                                    Regex re = new Regex("[ \\t]*(0x)?([0-9a-fA-F]{1,3})[ \\t]*");
+                                    Regex re = new Regex("[ \\t]*(0x)?([0-9a-fA-F]+)[ \\t]*");
                                     Match match = re.Match(pickIterator.Current.Value);
                                     if (match.Groups[2].Success)
                                         commandParam.PickItem.Add(Convert.ToInt32(match.Groups[2].Value, match.Groups[1].Success ? 16 : 10));

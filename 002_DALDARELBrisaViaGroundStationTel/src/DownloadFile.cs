@@ -92,13 +92,15 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                     // segments.
                     totalSegmentNumber = this.headerSize - 9;
                     this.PdaNumber = reader.ReadByte();
-                    // Assigned to the field directly, so the status map is not rebuilt here.
-                    this.fileSize = reader.ReadUInt32();
+                    // The property rebuilds the status map for the stored size, and the segments
+                    // already received are marked in it below.
+                    this.FileSize = reader.ReadUInt32();
 
                     this.receivedSegmentList = new bool[totalSegmentNumber];
                     for (int n = 0; n < totalSegmentNumber; n++)
                     {
                         this.receivedSegmentList[n] = Convert.ToBoolean(reader.ReadByte());
+                        if (this.receivedSegmentList[n]) setProgress((ushort)n);
                     }
 
                     reader.Close();
@@ -204,14 +206,18 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
 
             receivedSegmentList[segmentNumber] = true;
 
-            System.IO.FileStream fs1 = new System.IO.FileStream(this.SaveFilePath, System.IO.FileMode.Append, System.IO.FileAccess.Write, System.IO.FileShare.Read);
-            fs1.Seek(this.headerSize, System.IO.SeekOrigin.Begin);
+            using (System.IO.FileStream fs1 = new System.IO.FileStream(this.SaveFilePath, System.IO.FileMode.Open, System.IO.FileAccess.Write, System.IO.FileShare.Read))
+            {
+                // The segment's flag byte follows the 9 fixed header bytes.
+                fs1.Seek(9 + segmentNumber, System.IO.SeekOrigin.Begin);
+                fs1.WriteByte(1);
+                // Each segment has its own SegmentSize slot after the header.
+                fs1.Seek(this.headerSize + (long)segmentNumber * DownloadFile.SegmentSize, System.IO.SeekOrigin.Begin);
 
-            // One call writes at most SegmentSize bytes, even if the caller passes more.
-            if (count > DownloadFile.SegmentSize) count = DownloadFile.SegmentSize;
-            fs1.Write(segmentData, offset, count);
-
-            fs1.Dispose();
+                // One call writes at most SegmentSize bytes, even if the caller passes more.
+                if (count > DownloadFile.SegmentSize) count = DownloadFile.SegmentSize;
+                fs1.Write(segmentData, offset, count);
+            }
 
             // Marks the segment Received in the status map once the write is done.
             setProgress(segmentNumber);

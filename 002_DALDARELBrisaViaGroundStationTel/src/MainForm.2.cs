@@ -24,9 +24,6 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
             #region 衛星ステータス
             if (packet.SatelliteStatus.Available)
             {
-                CurrentPacketInfomation.SatelliteStatus = packet.SatelliteStatus;
-                this.propertyViewSatelliteStatus.SelectedObject = CurrentPacketInfomation.SatelliteStatus.Value;
-                
                 // 画像DLタブの画像リスト制御
                 if (CurrentPacketInfomation.SatelliteStatus.Value.NumOfPictures
                     < packet.SatelliteStatus.Value.NumOfPictures)
@@ -46,6 +43,9 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                         this.comboBoxDownloadImageID.Items.Remove(i.ToString());
                     }
                 }
+
+                CurrentPacketInfomation.SatelliteStatus = packet.SatelliteStatus;
+                this.propertyViewSatelliteStatus.SelectedObject = CurrentPacketInfomation.SatelliteStatus.Value;
 
                 if (packet.SatelliteStatus.Value.FmPacketMode == Cute17_2_FM_Parser.EnumFmPacketMode.MainUpdate && packet.UpdateRequestDataset.Available)
                 {
@@ -81,8 +81,8 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                             {
                                 this.listViewUpdateRequestNumber.Items.Add(new ListViewItem(new string[]{
                                     updateRequestSegment.ToString(),
-                                    updateRequestDataset.FilePartitionMode.ToString(),
-                                    updateRequestDataset.ProgramKind.ToString()
+                                    ((int)updateRequestDataset.FilePartitionMode).ToString(),
+                                    ((int)updateRequestDataset.ProgramKind).ToString()
                                 }, this.listViewGroupUpdateRequested));
                             }
                         }
@@ -459,7 +459,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                     packet.CommHouseKeepingDataset.Value.Voltage_5 + "," +
                     packet.CommHouseKeepingDataset.Value.Voltage_Battery + "," +
                     packet.CommHouseKeepingDataset.Value.Voltage_BatteryAverage + "," +
-                    packet.CommHouseKeepingDataset.Value.Voltage_MainBus + "\r\n");
+                    packet.CommHouseKeepingDataset.Value.Voltage_MainBus);
                 sw.Close();
                 fs.Close();
             }
@@ -479,6 +479,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                 catch (Exception ex)
                 {
                     MessageBox.Show("接続が確立できませんでした\r\n" + ex.Message);
+                    this.checkBoxConnectDownlinkTnc.Checked = false;
                 }
             }
             else
@@ -511,6 +512,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.Message);
+                    checkBoxConnectUplinkTncFt736.Checked = false;
                 }
             }
             else
@@ -543,6 +545,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.Message);
+                    checkBoxConnectUplinkTncIc910.Checked = false;
                 }
             }
             else
@@ -564,6 +567,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.Message);
+                    checkBoxConnectAshidaTnc.Checked = false;
                 }
             }
             else
@@ -585,6 +589,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.Message);
+                    this.checkBoxConnectTncMultiplexer.Checked = false;
                 }
             }
             else

@@ -102,6 +102,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
         {
             try
             {
+                lock (sendCommandOrderList)
                 if (sendCommandOrderList.Count != 0)
                 {
                     if (Environment.TickCount - previousSendTime > 2000)    //2秒経過でも送信できていなかった場合はタイムアウトにしておく
@@ -127,6 +128,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                         }
                         else
                         {
+                            previousSendTime = Environment.TickCount;
                             Thread th = new Thread(
                                 delegate()
                                 {
@@ -172,11 +174,11 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                 try
                 {
                     byte pdaNumber = (byte)CurrentPacketInfomation.PdaStatus.Value.PdaNumber;
-                    byte imageId = (byte)comboBoxDownloadImageID.SelectedItem;
+                    byte imageId = Convert.ToByte(comboBoxDownloadImageID.SelectedItem);
                     EnumImageFormat format = (EnumImageFormat)comboBoxDownloadImageFormat.SelectedItem;
                     receivedImage = new ReceivedImage();
 
-                    pictureAutoDownlinkThread = new Thread(pictureAutoDownlinkProcedure);
+                    pictureAutoDownlinkThread = new Thread(() => pictureAutoDownlinkProcedure(imageId, format));
                     pictureAutoDownlinkThread.Start();
                 }
                 catch (System.Exception exception)
@@ -190,7 +192,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
             }
         }
 
-        private void pictureAutoDownlinkProcedure()
+        private void pictureAutoDownlinkProcedure(byte imageId, EnumImageFormat format)
         {
             while (checkBoxPictureUplink.Checked && packets.Count != 0)
             {
@@ -202,8 +204,8 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
 
                 List<byte> commandList = new List<byte>();
                 commandList.AddRange(new byte[] { 0x53, 0x59, 0x53, 0x81, 0xa9});
-                commandList.Add((byte)comboBoxDownloadImageID.SelectedItem);
-                commandList.Add((byte)comboBoxDownloadImageFormat.SelectedItem);
+                commandList.Add(imageId);
+                commandList.Add((byte)format);
 
                 ushort[] segmentArray = receivedImage.SelectRequireSegmentNumber(10);
                 for (int i = 0; i < segmentArray.Length; i++)
@@ -216,10 +218,10 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                     MessageBoxButtons.OKCancel))
                 {
                     case DialogResult.OK:
-                        sendCommand(commandList.ToArray());
+                        Invoke(new MethodInvoker(() => sendCommand(commandList.ToArray())));
                         break;
                     case DialogResult.Cancel:
-                        checkBoxPictureUplink.Checked = false;
+                        Invoke(new MethodInvoker(() => checkBoxPictureUplink.Checked = false));
                         break;
                 }
             }
@@ -316,7 +318,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
             byte[] character = Encoding.ASCII.GetBytes(textBoxCommandText.Text);
             int forInsert = (textBoxCommandHex.SelectionStart + 1) / 3;
             List<byte> newCommand = new List<byte>(inputCommand);
-            newCommand.InsertRange(forInsert, character);
+            newCommand.InsertRange(Math.Min(forInsert, newCommand.Count), character);
             textBoxCommandHex.Text = BitConverter.ToString(newCommand.ToArray());
         }
 
@@ -640,7 +642,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                     {
                         invoker = new MethodInvoker(delegate()
                             {
-                                textBoxFilenameOfTemplateCommandList.Text = ofDia.SafeFileName;
+                                textBoxFilenameOfTemplateCommandList.Text = ofDia.FileName;
                                 this.toolTipMainForm.SetToolTip(this.textBoxFilenameOfTemplateCommandList, ofDia.FileName);
                             }
                         );
@@ -850,15 +852,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
         {
             if (listViewUpdateRequestNumber.SelectedItems.Count != 0)
             {
-                UInt16 segment = Convert.ToUInt16(listViewUpdateRequestNumber.SelectedItems[0].Text);
-                EnumUpdateFilePartitionMode updateMode = (EnumUpdateFilePartitionMode)Convert.ToUInt16(listViewUpdateRequestNumber.SelectedItems[0].SubItems[1].Text);
-                EnumUpdateProgramKind updateProgram = (EnumUpdateProgramKind)Convert.ToUInt16(listViewUpdateRequestNumber.SelectedItems[0].SubItems[2].Text);
-                int segmentLengthForDisplay;
-                byte[] currentsendCommnad = updateFie.GetUpdatePacket(segment, updateMode, updateProgram, out segmentLengthForDisplay);
-
-                sendCommand(currentsendCommnad);
-                listViewUpdateRequestNumber.SelectedItems[0].Group = listViewGroupUpdateSent;
-                listViewUpdateRequestNumber.SelectedItems[0].Selected = false;
+                listViewUpdateRequestNumber.SelectedItems[0].Remove();
                 if (listViewGroupUpdateRequested.Items.Count != 0)
                 {
                     listViewGroupUpdateRequested.Items[0].Selected = true;

@@ -81,6 +81,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
             {
 
                 MessageBox.Show(ex.Message);
+                return;
             }
 
             sendData.AddRange(new byte[] { 0x53, 0x59, 0x53, 0x81, 0xA9, 0x00, 0x00, 0xFF, 0xFF, 0x00, 0x00, 0xFF, 0xFF });
@@ -132,7 +133,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
             catch (Exception ex)
             {
 
-                string message = ex.Message;
+                MessageBox.Show(ex.Message);
             }
 
 
@@ -157,7 +158,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
             {
                 richTextBoxCommMemoryHex.AppendText("   ");
                 richTextBoxCommMemoryASCII.AppendText(" ");
-                if (i == 8)
+                if (i == 7)
                 {
                     richTextBoxCommMemoryHex.AppendText(" ");
                 }
@@ -166,7 +167,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
             int columnOffset = address % 16;
 
 
-            for (int i = 0; i < Size; i += 16)
+            for (int i = 0; i < address % 16 + Size; i += 16)
             {
                 addressList += ((ushort)((address + i) / 16) * 16).ToString("X4") + "\r\n";
             }
@@ -185,6 +186,13 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
 
                     richTextBoxCommMemoryASCII.SelectionLength = 1;
                     richTextBoxCommMemoryASCII.SelectionColor = Color.Blue;
+                }
+                else
+                {
+                    richTextBoxCommMemoryHex.SelectionStart = richTextBoxCommMemoryHex.Text.Length;
+                    richTextBoxCommMemoryASCII.SelectionStart = richTextBoxCommMemoryASCII.Text.Length;
+                    richTextBoxCommMemoryHex.SelectionColor = richTextBoxCommMemoryHex.ForeColor;
+                    richTextBoxCommMemoryASCII.SelectionColor = richTextBoxCommMemoryASCII.ForeColor;
                 }
 
                 richTextBoxCommMemoryHex.AppendText(data[i].ToString("X2") + " ");
@@ -549,7 +557,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                             {
                                 method = delegate()
                                 {
-                                    TextBoxCodeFileName.Text = fd.SafeFileName;
+                                    TextBoxCodeFileName.Text = fd.FileName;
                                     toolTipMainForm.SetToolTip(TextBoxCodeFileName, fd.FileName);
                                 };
                             }
@@ -667,6 +675,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
             }
             catch (Exception e2)
             {
+                MessageBox.Show(e2.Message);
             }
         }
 

@@ -29,8 +29,8 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
         private uint fileSize;
 
         /// <summary>
-        /// One entry per segment, indexed by segment number. It is rebuilt when FileSize is first
-        /// set and updated by setProgress and loadFromFile.
+        /// One entry per segment, indexed by segment number. It is rebuilt when FileSize is set for
+        /// an image and updated by setProgress and loadFromFile.
         /// </summary>
         public StatusMapping StatusMapping = new StatusMapping();
 
@@ -82,8 +82,8 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
             get { return fileSize; }
             set
             {
-                // The size is accepted only while the stored size is still 0. Later assignments
-                // are ignored, so the map stays sized to the first nonzero value.
+                // The size is accepted only while the stored size is still 0; SetImage clears it
+                // for a packet of another image, so the map is rebuilt for that image's size.
                 if (this.fileSize == 0)
                 {
                     this.fileSize = value;
@@ -114,9 +114,9 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
         {
             get
             {
-                // Integer division plus one: 1000 bytes gives 15 + 1 = 16 segments and 128 bytes
-                // gives 2 + 1 = 3. The cast keeps only the low 16 bits.
-                return (ushort)(this.FileSize / 64 + 1);
+                // Rounds up: 1000 bytes gives 16 segments and 128 bytes gives 2. The cast keeps
+                // only the low 16 bits.
+                return (ushort)((this.FileSize + 63) / 64);
             }
         }
 
@@ -247,8 +247,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
             if (this.FileSize == 0)
             {
                 // The size is adopted only after every other check passes, so a packet for another
-                // image cannot fix it. Because the setter accepts only the first nonzero value,
-                // the first matching packet sets it for the rest of the session.
+                // image cannot fix it. It then holds until a packet for another image arrives.
                 this.FileSize = packet.PictureSegmentDataset.Value.PictureSize;
             }
 
@@ -271,6 +270,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                 PdaNumber = (byte)packet.PictureSegmentDataset.Value.PdaNumber;
                 ImageFormat = packet.PictureSegmentDataset.Value.ImageFormat;
                 ImageID = packet.PictureSegmentDataset.Value.ImageID;
+                fileSize = 0;
                 FileSize = packet.PictureSegmentDataset.Value.PictureSize;
                 // loadFromFile compares the saved size with FileSize, so the identity and size are
                 // assigned first.
@@ -397,7 +397,11 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
 
             long fileLength = fs.Length;
             // ファイルデータなし
-            if (fileLength < 8) return filenameIfFileNotExists;
+            if (fileLength < 8)
+            {
+                fs.Dispose();
+                return filenameIfFileNotExists;
+            }
 
             fs.Seek(0, System.IO.SeekOrigin.Begin);
             // Uses the same header walk as addPictureDataToFile: the first byte gives 8, and the

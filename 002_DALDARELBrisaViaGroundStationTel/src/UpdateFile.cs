@@ -103,13 +103,13 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
             TOTAL_SEGMENT_NUMBER = (int)(fileStream.Length / DIVIDE + 1);
             if ((fileStream.Length % DIVIDE) == 0) TOTAL_SEGMENT_NUMBER--;
 
-            // A number above the count throws. A number equal to the count takes the remainder of
-            // the file size as its data length.
-            if (segmentNumber > TOTAL_SEGMENT_NUMBER)
+            // Segments are numbered from 0, so a number from the count up throws. The last
+            // segment takes the remainder of the file size as its data length, if there is one.
+            if (segmentNumber >= TOTAL_SEGMENT_NUMBER)
             {
                 throw new Exception("要求したセグメントはファイルの範囲外です\r\n");
             }
-            else if (segmentNumber == TOTAL_SEGMENT_NUMBER)
+            else if (segmentNumber == TOTAL_SEGMENT_NUMBER - 1 && (fileStream.Length % DIVIDE) != 0)
             {
                 dataSize = (int)(fileStream.Length % DIVIDE);
             }

@@ -50,8 +50,9 @@ namespace GroundStation.Tests
         {
             using (App app = new App())
             {
-                app.Analyse(HeaderDashes + BitConverter.ToString(Fram0()));
-                app.Analyse("4A 51 31 59 54 43 3E 4A 51 31 59 43 5A 3A " + BitConverter.ToString(Fram1()).Replace("-", " "));
+                app.Analyse(HeaderDashes + BitConverter.ToString(Fram0().Put(1, 0x60)));
+                Assert.Equal(new[] { "1", "2", "3" }, app.Get<ComboBox>("comboBoxDownloadImageID").Items.Cast<string>());
+                app.Analyse("4A 51 31 59 54 43 3E 4A 51 31 59 43 5A 3A " + BitConverter.ToString(Fram1().Put(1, 0x20)).Replace("-", " "));
 
                 Assert.Equal(1, ((SatelliteStatus)app.Get<PropertyView>("propertyViewSatelliteStatus").SelectedObject).FramNum);
                 Assert.Equal(1, ((PdaStatus)app.Get<PropertyView>("propertyViewPdaStatus").SelectedObject).PdaNumber);
@@ -62,7 +63,8 @@ namespace GroundStation.Tests
                 Assert.Equal("4242", app.Get<TextBox>("textBoxOsTime").Text);
                 string[] log = File.ReadAllLines("downlinkHex.log");
                 Assert.Equal(2, log.Length);
-                Assert.EndsWith("]" + BitConverter.ToString(Fram1()), log[1]);
+                Assert.EndsWith("]" + BitConverter.ToString(Fram1().Put(1, 0x20)), log[1]);
+                Assert.Equal(new[] { "1" }, app.Get<ComboBox>("comboBoxDownloadImageID").Items.Cast<string>());
             }
         }
 
@@ -152,6 +154,11 @@ namespace GroundStation.Tests
                 Assert.Equal("1", app.Get<TextBox>("textBoxPictureSendOrder").Text);
                 Assert.Equal(EnumSegmentStatus.None, Map(app)[1]);
                 Assert.Same(Map(app), app.Get<Panel>("panelPictureProgress").Controls[0]);
+
+                app.Analyse(Packets.Picture(4, 6, 400, new byte[64], true));
+
+                Assert.Equal(7, Map(app).Count);
+                Assert.Equal(EnumSegmentStatus.Received, Map(app)[6]);
             }
         }
 
@@ -209,6 +216,115 @@ namespace GroundStation.Tests
                 Assert.NotSame(before, Map(app));
                 Assert.Equal(new Enum[] { EnumSegmentStatus.Received, EnumSegmentStatus.Received, EnumSegmentStatus.Required, EnumSegmentStatus.Required },
                     Enumerable.Range(0, 4).Select(i => Map(app)[i]).ToArray());
+            }
+        }
+
+        [Fact]
+        public void DownloadQueuesTheImageRequestAndRefusesAnUnreadableImageId()
+        {
+            using (App app = new App())
+            {
+                List<byte[]> queued = app.Get<List<byte[]>>("sendCommandOrderList");
+                app.Get<ComboBox>("comboBoxDownloadImageFormat").SelectedItem = EnumImageFormat.Jpeg;
+                app.Get<ComboBox>("comboBoxDownloadImageID").Text = "x";
+
+                Assert.Equal(1, app.Dismissing(() => app.Click("buttonImageDownlink")));
+                Assert.Empty(queued);
+
+                app.Get<ComboBox>("comboBoxDownloadImageID").Text = "5";
+                app.Click("buttonImageDownlink");
+                Assert.Equal("53-59-53-81-A9-05-02-FF-FF-00-00-FF-FF", BitConverter.ToString(queued.Single()));
+            }
+        }
+
+        static byte[] FileSegment(ushort segment, byte value)
+        {
+            byte[] p = Packets.Make(EnumFmPacketMode.FileDownload, 0, 84).Put(12, BitConverter.GetBytes(segment))
+                .Put(14, BitConverter.GetBytes(200u)).Put(18, BitConverter.GetBytes((ushort)(64 * value)));
+            for (int i = 0; i < 64; i++) p[20 + i] = value;
+            return p;
+        }
+
+        [Fact]
+        public void DownloadedFileSegmentsGoToTheirSlotsAndADownloadResumesFromItsFile()
+        {
+            using (App app = new App())
+            {
+                app.Get<DownloadFile>("downloadFile").SaveFilePath = "download.bin";
+
+                app.Analyse(FileSegment(2, 3));
+                app.Analyse(FileSegment(0, 1));
+
+                byte[] file = File.ReadAllBytes("download.bin");
+                Assert.Equal(new byte[] { 1, 0, 1, 0 }, file.Skip(9).Take(4));
+                Assert.Equal(Enumerable.Repeat((byte)1, 64), file.Skip(13).Take(64));
+                Assert.Equal(Enumerable.Repeat((byte)3, 64), file.Skip(13 + 128));
+                Assert.Equal("0,2", app.Get<TextBox>("textBoxFileDownloadSendDeleteOrder").Text);
+
+                DownloadFile resumed = new DownloadFile { SaveFilePath = "download.bin" };
+                Assert.Equal(EnumSegmentStatus.Received, resumed.StatusMapping[2]);
+                Assert.True(resumed.AddSegment(0, 200, 1, Enumerable.Repeat((byte)2, 64).ToArray(), 0, 64));
+                Assert.Equal(Enumerable.Repeat((byte)2, 64), File.ReadAllBytes("download.bin").Skip(13 + 64).Take(64));
+            }
+        }
+
+        [Fact]
+        public void RequestedUpdateSegmentsAreSentOrDeletedFromTheList()
+        {
+            using (App app = new App())
+            {
+                File.WriteAllBytes("program.bin", Enumerable.Range(0, 100).Select(i => (byte)i).ToArray());
+                app.Get<TextBox>("textBoxUpdateFilename").Text = "program.bin";
+                app.Set("updateFie", new UpdateFile("program.bin"));
+                app.Analyse(Packets.Make(EnumFmPacketMode.MainUpdate, 0, 23).Put(16, 0, 0, 2).Put(19, 1, 0, 0, 0));
+                ListView requests = app.Get<ListView>("listViewUpdateRequestNumber");
+                // The upload tab is removed in this build, so the list gets its window here: without
+                // one it reports no selection.
+                Assert.NotEqual(IntPtr.Zero, requests.Handle);
+                List<byte[]> queued = app.Get<List<byte[]>>("sendCommandOrderList");
+
+                requests.Items[0].Selected = true;
+                app.Click("buttonSendUpdateData");
+                requests.Items[1].Selected = true;
+                app.Click("buttonDeleteUpdateSegment");
+
+                byte[] sent = queued.Single();
+                Assert.Equal(new byte[] { 100, 0, 0, 0, 1, 0 }, sent.Skip(5).Take(6));
+                Assert.Equal(Enumerable.Range(64, 36).Select(i => (byte)i), sent.Skip(15));
+                Assert.Equal("1", requests.Items.Cast<ListViewItem>().Single().Text);
+            }
+        }
+
+        [Fact]
+        public void CommandParamsTakeEveryDigitAndTheFullRangeOfTheirSize()
+        {
+            using (new WorkingFolder())
+            {
+                File.WriteAllText("commands.xml", "<Cute17ControllerConfig><Cute17Command><Command name=\"A\" value=\"0x01\">"
+                    + "<Param name=\"Big\" size=\"4\" default=\"70000\" />"
+                    + "<Command name=\"B\" value=\"0x02\"><Param name=\"Word\" size=\"2\" default=\"1000\" /></Command>"
+                    + "</Command></Cute17Command></Cute17ControllerConfig>");
+
+                Cute17CommandMenu a = Cute17CommandMenu.LoadMenuItems("commands.xml").Single();
+
+                Assert.Equal("01-70-11-01-00", BitConverter.ToString(a.Command));
+                Assert.Equal("01-70-11-01-00-02-E8-03", BitConverter.ToString(((Cute17CommandMenu)a.DropDownItems[0]).Command));
+            }
+        }
+
+        [Fact]
+        public void TextIsInsertedIntoAnUnreadableCommandAtItsStart()
+        {
+            using (App app = new App())
+            {
+                TextBox hex = app.Get<TextBox>("textBoxCommandHex");
+                hex.Text = "zz-zz";
+                hex.SelectionStart = 5;
+                app.Get<TextBox>("textBoxCommandText").Text = "A";
+
+                app.Click("buttonInsertTextToCommand");
+
+                Assert.Equal("41", hex.Text);
             }
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DALDAREL.BrisaVia.GroundStation.TelmetiaTerm;
@@ -48,6 +49,34 @@ namespace GroundStation.Tests
         public T Get<T>(string name)
         {
             return (T)typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
+        }
+
+        public void Set(string name, object value)
+        {
+            typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Form, value);
+        }
+
+        /// <summary>
+        /// Runs the action while closing, as a user would, every message box it opens; returns how
+        /// many there were.
+        /// </summary>
+        public int Dismissing(Action action)
+        {
+            int shown = 0;
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += delegate
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != Form).ToArray())
+                    {
+                        box.Close();
+                        shown++;
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return shown;
         }
 
         /// <summary>
