@@ -145,6 +145,7 @@ namespace DALDAREL.BrisaVia {
         for (int i = 0; i < value.Length; i++) {
           this.highlightList.Add(false);
         }
+        this.rePaint();
       }
     }
     /// <summary>
@@ -363,8 +364,9 @@ namespace DALDAREL.BrisaVia {
     /// </summary>
     private void rePaint() {
       // Calls each Paint handler directly with a Graphics from CreateGraphics, outside the normal
-      // paint cycle. panelBinaryEdit goes first because its handler resizes the scrollable area to
-      // match the new data length before the columns draw.
+      // paint cycle, after clearing the column so no old glyph stays under a new one.
+      // panelBinaryEdit goes first because its handler resizes the scrollable area to match the
+      // new data length before the columns draw.
       PaintEventArgs e
         = new PaintEventArgs(
             this.panelBinaryEdit.CreateGraphics(),
@@ -374,16 +376,19 @@ namespace DALDAREL.BrisaVia {
       e = new PaintEventArgs(
             this.panelAddress.CreateGraphics(),
             this.panelAddress.ClientRectangle);
+      e.Graphics.Clear(this.panelAddress.BackColor);
       this.panelAddress_Paint(this.panelAddress, e);
 
       e = new PaintEventArgs(
             this.panelHex.CreateGraphics(),
             this.panelHex.ClientRectangle);
+      e.Graphics.Clear(this.panelHex.BackColor);
       this.panelHex_Paint(this.panelHex, e);
 
       e = new PaintEventArgs(
             this.panelAscii.CreateGraphics(),
             this.panelAscii.ClientRectangle);
+      e.Graphics.Clear(this.panelAscii.BackColor);
       this.panelAscii_Paint(this.panelAscii, e);
     }
 
@@ -503,7 +508,7 @@ namespace DALDAREL.BrisaVia {
             // 正の場合下方向下方向、負の場合は上方向を表しているように
             // 符号を反転しています。
             int wheelDelta
-              = -((int)m.WParam >> 16)
+              = -((int)(long)m.WParam >> 16)
               / SystemInformation.MouseWheelScrollDelta;
             // ホイールの回転⇒行に変換
             int row
@@ -517,7 +522,7 @@ namespace DALDAREL.BrisaVia {
           }
         case WM_VSCROLL: {
             // The low word of wParam is the scroll request code.
-            int scrollBarDirection = (int)m.WParam & 0xFFFF;
+            int scrollBarDirection = (int)(long)m.WParam & 0xFFFF;
             switch (scrollBarDirection) {
               case 0: { // SB_LINEUP
                 this.scroll(-1);
@@ -532,9 +537,9 @@ namespace DALDAREL.BrisaVia {
                 // with rowHeight 18 gives (80 - 36) / 18 = 2 rows. A move smaller than one row
                 // gives 0, no scroll happens, and the stored position is left alone, so small
                 // moves add up.
-                int newPosition = (int)m.WParam >> 16;
+                int newPosition = (int)(long)m.WParam >> 16;
                 int row
-                  = (newPosition - this.previousScrollPosition.Y)
+                  = (newPosition + this.AutoScrollPosition.Y)
                   / rowHeight;
                 if (Math.Abs(row) != 0) {
                   this.scroll(row);
@@ -570,16 +575,16 @@ namespace DALDAREL.BrisaVia {
     /// <param name="row">上方向に移動するする場合は負の値、
     /// 下方向に移動する場合は正の値</param>
     private void scroll(int row) {
-      // スクロール位置を更新
-      Point tempPoint = this.previousScrollPosition;
-      // Target position in positive coordinates, moved by whole rows from the last recorded
-      // position.
-      tempPoint.Y += row * rowHeight;
       // The current position is saved with its sign flipped to positive, so the real distance
       // moved can be measured after the framework clamps the new value.
       Point prevAutoScrollPos = this.AutoScrollPosition;
       prevAutoScrollPos.X *= -1;
       prevAutoScrollPos.Y *= -1;
+      // スクロール位置を更新
+      Point tempPoint = prevAutoScrollPos;
+      // Target position in positive coordinates, moved by whole rows from where the view is now,
+      // even if the scroll bar moved it without passing through here.
+      tempPoint.Y += row * rowHeight;
       // AutoScrollPosition is assigned as a positive offset, limited to the scroll range, and read
       // back as a negative one. The sign is flipped again so the stored value is the clamped
       // position actually reached.
@@ -1043,6 +1048,8 @@ namespace DALDAREL.BrisaVia {
                     true)
                 );
             }
+      // Cleared once; the next bar drawn in this column sets it again.
+      this.previousTextCursorAreaOfHex = Rectangle.Empty;
 
       // Both columns' old rectangles are cleaned whatever the current mode is, so switching
       // columns leaves no stale bar behind.
@@ -1075,6 +1082,7 @@ namespace DALDAREL.BrisaVia {
                     );
                 }
             }
+      this.previousTextCursorAreaOfAscii = Rectangle.Empty;
       // Marks the bar hidden, so the next timer tick draws it.
       this.isCursorShow = false;
     }
@@ -1221,7 +1229,7 @@ namespace DALDAREL.BrisaVia {
         = new SolidBrush(normalColor);
       SolidBrush textBrush2 = textBrush;
       if (this.HighlightEnable) {
-        textBrush2 = new SolidBrush(this.highlightColor);
+        textBrush2 = new SolidBrush(highlightColor);
       }
       Font font2 = font;
 
@@ -1386,7 +1394,7 @@ namespace DALDAREL.BrisaVia {
 
       // 終了行は、最初から最後まで途中を飛ばさずに描画
             if (startRow != endRow) {
-                for (tempAddress = endRow * 16; tempAddress <= tempEndAddress; tempAddress++)
+                for (tempAddress = this.StartAddress + endRow * 16; tempAddress <= tempEndAddress; tempAddress++)
                 {
                     g.DrawString(
                       this.dataList[tempAddress].ToString("X2"),
@@ -1515,7 +1523,7 @@ namespace DALDAREL.BrisaVia {
         = new SolidBrush(normalColor);
       SolidBrush textBrush2 = textBrush;
       if (this.HighlightEnable) {
-        textBrush2 = new SolidBrush(this.highlightColor);
+        textBrush2 = new SolidBrush(highlightColor);
       }
       Font font2 = font;
 
@@ -1593,7 +1601,7 @@ namespace DALDAREL.BrisaVia {
             int rowPosition;
             // The last row is drawn from its first byte up to tempEndAddress.
             if (startRow != endRow) {
-                for (rowPosition = endRow * 16; rowPosition <= tempEndAddress; rowPosition++)
+                for (rowPosition = this.StartAddress + endRow * 16; rowPosition <= tempEndAddress; rowPosition++)
                 {
                     if (this.dataList[rowPosition] >= 32
                       && this.dataList[rowPosition] <= 127)

@@ -479,6 +479,8 @@ namespace DALDAREL.BrisaVia
 
                     if (endIndex < 0)
                     {
+                        pen.Dispose();
+                        graphics.Dispose();
                         return;
                     }
 
@@ -514,8 +516,11 @@ namespace DALDAREL.BrisaVia
 
 
                     }
+                    brush.Dispose();
                     break;
             }
+            pen.Dispose();
+            graphics.Dispose();
         }
 
         private void RefreshPoints(int startIndex, int endIndex)
@@ -524,6 +529,8 @@ namespace DALDAREL.BrisaVia
             Pen pen = new Pen(this.gridColor);
 
             this.drawPoints(startIndex, endIndex);
+            pen.Dispose();
+            graphics.Dispose();
         }
 
 
@@ -568,6 +575,7 @@ namespace DALDAREL.BrisaVia
             }
 
             this.drawPoints(startIndex, endIndex);
+            graphics.Dispose();
         }
 
         /// <summary>

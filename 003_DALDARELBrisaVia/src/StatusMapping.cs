@@ -49,6 +49,7 @@ namespace DALDAREL.BrisaVia
             {
                 drawSegment(graphics, i);
             }
+            graphics.Dispose();
         }
 
         /// <summary>
@@ -58,7 +59,7 @@ namespace DALDAREL.BrisaVia
         {
             set
             {
-                if (value.Width <= 0 && value.Width > panelMap.Width)
+                if (value.Width <= 0 || value.Width > panelMap.Width)
                 {
                     throw new ArgumentOutOfRangeException("value", "正の数でStatusMappignのWidth以下で指定してください");
                 }
@@ -179,6 +180,7 @@ namespace DALDAREL.BrisaVia
         public void InsertRange(int index, IEnumerable<Enum> colleciton)
         {
             statusList.InsertRange(index, colleciton);
+            drawSegmentRange(index, statusList.Count - index);
         }
 
         /// <summary>
@@ -364,6 +366,7 @@ namespace DALDAREL.BrisaVia
             try
             {
                 statusList.Clear();
+                clearBackGround();
             }
             catch (Exception e)
             {
@@ -431,6 +434,7 @@ namespace DALDAREL.BrisaVia
                 {
                     drawSegment(graphics,i);
                 }
+                graphics.Dispose();
             }
             catch (Exception e)
             {
@@ -491,6 +495,9 @@ namespace DALDAREL.BrisaVia
             region.Xor(clearRegion);
             graphics.Clip = region;
             graphics.Clear(backColor);
+            region.Dispose();
+            clearRegion.Dispose();
+            graphics.Dispose();
         }
 
         private void drawSegment(Graphics graphics, int index, Color color)
@@ -502,9 +509,10 @@ namespace DALDAREL.BrisaVia
             //位置
             int row = panelMap.Width / SegmentSize.Width;
             Point position = new Point(index % row, index / row);
+            // Drawn where the panel's scroll offset puts the segment, as drawSegmentRange counts it.
             Rectangle rectangle = new Rectangle(
-                position.X * segmentSize.Width,
-                position.Y * segmentSize.Height,
+                position.X * segmentSize.Width + panelMap.AutoScrollPosition.X,
+                position.Y * segmentSize.Height + panelMap.AutoScrollPosition.Y,
                 segmentSize.Width,
                 segmentSize.Height);
             
@@ -512,6 +520,7 @@ namespace DALDAREL.BrisaVia
 
             //塗る
             graphics.FillRectangle(brush, rectangle);
+            brush.Dispose();
         }
 
         /// <summary>
@@ -543,6 +552,7 @@ namespace DALDAREL.BrisaVia
             {
                 throw e;
             }
+            graphics.Dispose();
         }
 
         /// <summary>
@@ -560,6 +570,7 @@ namespace DALDAREL.BrisaVia
             {
                 throw e;
             }
+            graphics.Dispose();
         }
         #endregion
         #endregion

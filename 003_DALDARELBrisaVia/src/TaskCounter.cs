@@ -24,6 +24,7 @@ namespace DALDAREL.BrisaVia
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
+            this.threadLoop = false;
             if (disposing && (components != null))
             {
                 components.Dispose();
@@ -325,7 +326,7 @@ namespace DALDAREL.BrisaVia
 
         private int count = 0;
         private Thread thread = null;
-        private bool threadLoop = false;
+        private volatile bool threadLoop = false;
 
         //-------------------------------------------------------------------
         #region 初期化／解放
@@ -381,6 +382,7 @@ namespace DALDAREL.BrisaVia
                     circlePosition.DisplayPosition - new SizeF(displayRadius, displayRadius),
                     new SizeF(displayRadius * 2f, displayRadius * 2f));
                 graphics.FillEllipse(brush, circleDimension);
+                brush.Dispose();
 
                 circlePosition.Theta += (float)((2.0 * Math.PI) / this.runningBall.SplitNumber);
             }
@@ -399,7 +401,7 @@ namespace DALDAREL.BrisaVia
 
                 graphics.Clear(this.BackColor);
 
-                this.drawRunnningBall(graphics, index, Color.Blue);
+                this.drawRunnningBall(graphics, index++, Color.Blue);
 
 
                 // 描画＆スリープ
@@ -407,6 +409,7 @@ namespace DALDAREL.BrisaVia
 
                 this.ResumeLayout();
             }
+            graphics.Dispose();
         }
 
         private void TaskCounter_SizeChanged(object sender, EventArgs e)
@@ -419,6 +422,7 @@ namespace DALDAREL.BrisaVia
         void IDisposable.Dispose()
         {
             this.threadLoop = false;
+            this.Dispose();
         }
 
         #endregion

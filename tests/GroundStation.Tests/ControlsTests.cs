@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -22,6 +24,7 @@ namespace GroundStation.Tests
         [Fact]
         public void ControlsWorkOnAHostFormAndTheTaskCounterStopsOnDispose()
         {
+            TaskCounter disposedWithTheForm = new TaskCounter();
             using (Form form = new Form())
             {
                 BinaryEditBox hex = new BinaryEditBox { Data = new byte[] { 1, 2, 3 } };
@@ -30,7 +33,7 @@ namespace GroundStation.Tests
                 StatusMapping map = new StatusMapping();
                 PropertyView view = new PropertyView();
                 PropertyPanel panel = new PropertyPanel();
-                form.Controls.AddRange(new Control[] { hex, chart, counter, map, view, panel });
+                form.Controls.AddRange(new Control[] { hex, chart, counter, map, view, panel, disposedWithTheForm });
                 form.Show();
                 map.Add(Status.B);
                 chart.AddSample(1.0);
@@ -44,6 +47,58 @@ namespace GroundStation.Tests
                 Assert.True(((Thread)Private(counter, "thread")).Join(2000));
                 Assert.Same(hex, panel.PropertyGrid.SelectedObject);
                 Assert.Equal(2, ((Panel)Private(view, "panelViewItems")).Controls.Count);
+            }
+            Assert.True(((Thread)Private(disposedWithTheForm, "thread")).Join(2000));
+        }
+
+        static byte[] Screen(Rectangle area)
+        {
+            using (Bitmap shot = new Bitmap(area.Width, area.Height))
+            using (MemoryStream png = new MemoryStream())
+            {
+                using (Graphics g = Graphics.FromImage(shot)) g.CopyFromScreen(area.Location, Point.Empty, area.Size);
+                shot.Save(png, ImageFormat.Png);
+                return png.ToArray();
+            }
+        }
+
+        [Fact]
+        public void TaskCounterAnimates()
+        {
+            using (Form form = new Form())
+            {
+                TaskCounter counter = new TaskCounter { Size = new Size(80, 80) };
+                form.Controls.Add(counter);
+                form.Show();
+                Application.DoEvents();
+                Rectangle area = counter.RectangleToScreen(counter.ClientRectangle);
+
+                Thread.Sleep(300);
+                byte[] first = Screen(area);
+                Thread.Sleep(200);
+
+                Assert.NotEqual(first, Screen(area));
+            }
+        }
+
+        [Fact]
+        public void BinaryEditBoxWheelScrollsOnFromWhereTheViewIs()
+        {
+            using (Form form = new Form { ClientSize = new Size(400, 200) })
+            {
+                BinaryEditBox box = new BinaryEditBox { Dock = DockStyle.Fill };
+                form.Controls.Add(box);
+                form.Show();
+                box.Data = new byte[16 * 200];
+                Application.DoEvents();
+                int rowHeight = (int)typeof(BinaryEditBox).GetField("rowHeight", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                box.AutoScrollPosition = new Point(0, 10 * rowHeight);
+
+                // One notch toward the user, as a 64-bit wParam carries it.
+                Message wheel = Message.Create(box.Handle, 0x020A, new IntPtr(0xFF880000L), IntPtr.Zero);
+                typeof(BinaryEditBox).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { wheel });
+
+                Assert.Equal(-(10 + SystemInformation.MouseWheelScrollLines) * rowHeight, box.AutoScrollPosition.Y);
             }
         }
 
