@@ -63,7 +63,7 @@ namespace DALDAREL.BrisaVia.GroundStation.Device.TNC
             this.decodeTimer.Elapsed += delegate(object sender, ElapsedEventArgs e)
                 {
                     this.decodeTimer.Stop();
-                    this.pickUpPacket();
+                    lock (this.undecodedMessageList) this.pickUpPacket();
                 };
         }
 
@@ -164,7 +164,7 @@ namespace DALDAREL.BrisaVia.GroundStation.Device.TNC
         private void AbstractReceiveTncClient_Received(object sender, ReceivedEventArgs e)
         {
             //受信したデータを取っておく
-            this.undecodedMessageList.AddRange(e.ReceivedData);
+            lock (this.undecodedMessageList) this.undecodedMessageList.AddRange(e.ReceivedData);
 
             //受信するまで解析を停止
             this.decodeTimer.Stop();

@@ -39,7 +39,7 @@ namespace DALDAREL.BrisaVia.GroundStation.Device.TNC
             this.decodeTimer.Elapsed += new ElapsedEventHandler((sender, args) =>
             {
                 this.decodeTimer.Stop();
-                this.pickUpPacket();
+                lock (this.undecodedMessageList) this.pickUpPacket();
             });
         }
 
@@ -99,7 +99,8 @@ namespace DALDAREL.BrisaVia.GroundStation.Device.TNC
         /// <param name="count"></param>
         public override void Send(byte[] buffer, int offset, int count)
         {
-            byte[] message = buffer;
+            byte[] message = new byte[count];
+            Array.Copy(buffer, offset, message, 0, count);
 
             List<byte> sendMessage = new List<byte>();
 
@@ -291,7 +292,7 @@ namespace DALDAREL.BrisaVia.GroundStation.Device.TNC
 
         private void TncClientBase_Received(object sender, ReceivedEventArgs e)
         {
-            this.undecodedMessageList.AddRange(e.ReceivedData);
+            lock (this.undecodedMessageList) this.undecodedMessageList.AddRange(e.ReceivedData);
 
             this.decodeTimer.Stop();
             this.decodeTimer.Interval = receivePacketTimeout;

@@ -322,9 +322,10 @@ namespace DALDAREL.BrisaVia.GroundStation.Device.TNC
                     }
                 }
             }
-            catch (ObjectDisposedException e)
+            catch (ObjectDisposedException)
             {
-                throw new Exception("TncClient.tcpClientが閉じられました。", e);
+                //Disconnectでストリームが閉じられた。切断は通知済み
+                return;
             }
             catch (Exception)
             {
@@ -363,9 +364,16 @@ namespace DALDAREL.BrisaVia.GroundStation.Device.TNC
 
             }
 
-            lock (this.tcpClient)
+            //Disconnectが並行して実行された場合はtcpClientがnullになる
+            TcpClient client = this.tcpClient;
+            if (client == null)
             {
-                networkStream = this.tcpClient.GetStream();
+                return;
+            }
+
+            lock (client)
+            {
+                networkStream = client.GetStream();
                 networkStream.BeginRead(receiveBuffer, 0, receiveBuffer.Length, new AsyncCallback(receiveDataCallback), null);
             }
         }

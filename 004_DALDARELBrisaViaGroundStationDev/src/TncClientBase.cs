@@ -141,6 +141,11 @@ namespace DALDAREL.BrisaVia.GroundStation.Device.TNC
         protected EnumTncMode mode;
 
         /// <summary>
+        /// SetModeを実行している間はtrue
+        /// </summary>
+        private bool settingMode;
+
+        /// <summary>
         /// 現在のモード
         /// </summary>
         protected EnumTncMode Mode
@@ -151,14 +156,21 @@ namespace DALDAREL.BrisaVia.GroundStation.Device.TNC
             }
             set
             {
+                //SetModeの中でModeを設定した場合は、SetModeを呼び直さずに値だけを保持する
+                //内部にSetModeがあっても成立するようにしてある
+                if (this.settingMode)
+                {
+                    this.mode = value;
+                    return;
+                }
                 try
                 {
+                    this.settingMode = true;
                     this.SetMode(value);
                 }
-                catch(StackOverflowException ex)
+                finally
                 {
-                    //StackOverflowExceptionはすでにSetModeを行っているときに発生
-                    //内部にSetModeがあっても成立するようにしてある
+                    this.settingMode = false;
                 }
             }
         }
@@ -625,9 +637,10 @@ namespace DALDAREL.BrisaVia.GroundStation.Device.TNC
                     }
                 }
             }
-            catch (ObjectDisposedException ex)
+            catch (ObjectDisposedException)
             {
-                throw new Exception("TncClient.tcpClientが閉じられました。", ex);
+                //Disconnectでストリームが閉じられた。切断は通知済み
+                return;
             }
             catch (Exception ex)
             {
@@ -657,8 +670,15 @@ namespace DALDAREL.BrisaVia.GroundStation.Device.TNC
             //受信したバイト分を、ストリームへ書き込む
             receivedData.Write(receiveBuffer, 0, bytesReceived);
 
+            //Disconnectが並行して実行された場合はtcpClientがnullになる
+            TcpClient client = this.tcpClient;
+            if (client == null)
+            {
+                return;
+            }
+
             //受信したバイト数取得
-            if (this.tcpClient.Available == 0)
+            if (client.Available == 0)
             {
                 //全部受け取った場合
                 byte[] data = receivedData.ToArray();
@@ -671,9 +691,9 @@ namespace DALDAREL.BrisaVia.GroundStation.Device.TNC
             }
 
             //非同期受信をリトライ
-            lock (tcpClient)
+            lock (client)
             {
-                networkStream = tcpClient.GetStream();
+                networkStream = client.GetStream();
                 networkStream.BeginRead(receiveBuffer, 0, receiveBuffer.Length, new AsyncCallback(this.receiveDataCallback), null);
             }
         }

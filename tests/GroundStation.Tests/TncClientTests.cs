@@ -114,6 +114,8 @@ namespace GroundStation.Tests
                     client.SetMode(EnumTncMode.AFSK_SRLL);
                     client.Send(new byte[] { 0xC0, 0xDB, 0x01 });
                     byte[] small = peer.Read(23);
+                    client.Send(new byte[] { 7, 0xC0, 0xDB, 0x01, 7 }, 1, 3);
+                    Assert.Equal(small, peer.Read(23));
                     client.SetMode(EnumTncMode.GMSK_SRLL);
                     client.Send(new byte[20]);
                     byte[] middle = peer.Read(53);
