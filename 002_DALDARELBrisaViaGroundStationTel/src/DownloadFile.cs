@@ -92,19 +92,26 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                     // segments.
                     totalSegmentNumber = this.headerSize - 9;
                     this.PdaNumber = reader.ReadByte();
-                    // The property rebuilds the status map for the stored size, and the segments
-                    // already received are marked in it below.
-                    this.FileSize = reader.ReadUInt32();
+                    // Assigned to the field directly; the status map is built once the flags are
+                    // read.
+                    this.fileSize = reader.ReadUInt32();
 
                     this.receivedSegmentList = new bool[totalSegmentNumber];
                     for (int n = 0; n < totalSegmentNumber; n++)
                     {
                         this.receivedSegmentList[n] = Convert.ToBoolean(reader.ReadByte());
-                        if (this.receivedSegmentList[n]) setProgress((ushort)n);
                     }
 
                     reader.Close();
                     fs.Dispose();
+
+                    // The property builds the status map for the stored size, and the segments
+                    // already received are marked in it.
+                    this.FileSize = this.fileSize;
+                    for (int n = 0; n < this.receivedSegmentList.Length; n++)
+                    {
+                        if (this.receivedSegmentList[n]) setProgress((ushort)n);
+                    }
 
                     // Marks the download as started, so AddSegment only checks the PDA number and
                     // size instead of recreating the file.
