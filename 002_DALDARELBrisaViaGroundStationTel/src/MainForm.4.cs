@@ -176,11 +176,10 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
 
             for (int i = 0; i < Size; i++)
             {
+                richTextBoxCommMemoryHex.SelectionStart = richTextBoxCommMemoryHex.Text.Length;
+                richTextBoxCommMemoryASCII.SelectionStart = richTextBoxCommMemoryASCII.Text.Length;
                 if (enable[i])
                 {
-                    richTextBoxCommMemoryHex.SelectionStart = richTextBoxCommMemoryHex.Text.Length;
-                    richTextBoxCommMemoryASCII.SelectionStart = richTextBoxCommMemoryASCII.Text.Length;
-
                     richTextBoxCommMemoryHex.SelectionLength = 2;
                     richTextBoxCommMemoryHex.SelectionColor = Color.Blue;
 
@@ -189,8 +188,6 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                 }
                 else
                 {
-                    richTextBoxCommMemoryHex.SelectionStart = richTextBoxCommMemoryHex.Text.Length;
-                    richTextBoxCommMemoryASCII.SelectionStart = richTextBoxCommMemoryASCII.Text.Length;
                     richTextBoxCommMemoryHex.SelectionColor = richTextBoxCommMemoryHex.ForeColor;
                     richTextBoxCommMemoryASCII.SelectionColor = richTextBoxCommMemoryASCII.ForeColor;
                 }

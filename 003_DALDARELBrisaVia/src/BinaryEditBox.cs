@@ -52,8 +52,8 @@ namespace DALDAREL.BrisaVia {
     private Region previousRegionHex = new Region();
     private Region previousRegionAscii = new Region();
     /// <summary>
-    /// The last AutoScrollPosition with its sign flipped to positive, because the property reports
-    /// offsets as negative numbers. scroll() and thumb dragging measure their row deltas from it.
+    /// The AutoScrollPosition that scroll() reached, with its sign flipped to positive, because the
+    /// property reports offsets as negative numbers. scroll() counts the rows it moved from it.
     /// </summary>
     private Point previousScrollPosition = new Point(0, 0);
     /// <summary>
@@ -535,7 +535,7 @@ namespace DALDAREL.BrisaVia {
               case 5: { // SB_THUMBTRACK, ドラッグ操作時
                 // For thumb tracking, the high word is the thumb position. Moving from 36 to 80
                 // with rowHeight 18 gives (80 - 36) / 18 = 2 rows. A move smaller than one row
-                // gives 0, no scroll happens, and the stored position is left alone, so small
+                // gives 0, no scroll happens, and the view's position is left alone, so small
                 // moves add up.
                 int newPosition = (int)(long)m.WParam >> 16;
                 int row
