@@ -46,14 +46,19 @@ namespace GroundStation.Tests
             Form.Show();
         }
 
+        static FieldInfo Field(string name)
+        {
+            return typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
+        }
+
         public T Get<T>(string name)
         {
-            return (T)typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
+            return (T)Field(name).GetValue(Form);
         }
 
         public void Set(string name, object value)
         {
-            typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Form, value);
+            Field(name).SetValue(Form, value);
         }
 
         /// <summary>
