@@ -12,7 +12,7 @@ namespace Cute17_2_FM_Parser
 
         private SatData<UpdateRequestDataset> updateRequestDataset = new SatData<UpdateRequestDataset>();
 
-        private SatData<FileDownloadSegmentDataset> fileDonwloadSegmentDataset = new SatData<FileDownloadSegmentDataset>();
+        private SatData<FileDownloadSegmentDataset> fileDownloadSegmentDataset = new SatData<FileDownloadSegmentDataset>();
 
         public SatData<SatelliteStatus> SatelliteStatus
         {
@@ -55,10 +55,10 @@ namespace Cute17_2_FM_Parser
             set { this.updateRequestDataset = value; }
         }
 
-        public SatData<FileDownloadSegmentDataset> FileDonwloadSegmentDataset
+        public SatData<FileDownloadSegmentDataset> FileDownloadSegmentDataset
         {
-            get { return this.fileDonwloadSegmentDataset; }
-            set { this.fileDonwloadSegmentDataset = value; }
+            get { return this.fileDownloadSegmentDataset; }
+            set { this.fileDownloadSegmentDataset = value; }
         }
 
         public SatData<PictureSegmentDataset> PictureSegmentDataset
@@ -309,8 +309,7 @@ namespace Cute17_2_FM_Parser
                     string timeString = string.Empty;
                     for (int i = 0; i < 14; i++) timeString += ((char)(rawData[datPos++])).ToString();
 
-                    DateTime satTimetmp = new DateTime(int.Parse(timeString.Substring(0, 4)), int.Parse(timeString.Substring(4, 2)), int.Parse(timeString.Substring(6, 2)), int.Parse(timeString.Substring(8, 2)), int.Parse(timeString.Substring(10, 2)), int.Parse(timeString.Substring(12, 2)), DateTimeKind.Utc);
-                    this.satTime.Value = satTimetmp;
+                    this.satTime.Value = new DateTime(int.Parse(timeString.Substring(0, 4)), int.Parse(timeString.Substring(4, 2)), int.Parse(timeString.Substring(6, 2)), int.Parse(timeString.Substring(8, 2)), int.Parse(timeString.Substring(10, 2)), int.Parse(timeString.Substring(12, 2)), DateTimeKind.Utc);
 
                     this.epsDataset.Value = getEpsDatasetFromRawData(rawData, ref datPos);
 
@@ -332,7 +331,7 @@ namespace Cute17_2_FM_Parser
                         datPos += 2;
                     }
 
-                    this.adsFlags.Value = (byte)rawData[datPos++];
+                    this.adsFlags.Value = rawData[datPos++];
 
                     break;
                 case 1:
@@ -341,8 +340,8 @@ namespace Cute17_2_FM_Parser
 
                     this.TemperatureDataset.Value = getTemperatureDatasetFromRawData(rawData, ref datPos);
 
-                    temperatureBattery.Value = (byte)rawData[datPos++];
-                    temperatureComm.Value = (byte)rawData[datPos++];
+                    temperatureBattery.Value = rawData[datPos++];
+                    temperatureComm.Value = rawData[datPos++];
 
                     magnetSensorX.Value = BitConverter.ToInt16(rawData, datPos);
                     datPos += 2;
@@ -368,16 +367,16 @@ namespace Cute17_2_FM_Parser
                     {
                         for (int j = 0; j < 4; j++)
                         {
-                            sunSensor[i, j].Value = (byte)rawData[datPos++];
+                            sunSensor[i, j].Value = rawData[datPos++];
                         }
                     }
 
-                    this.radFET.Value = (byte)rawData[datPos++];
+                    this.radFET.Value = rawData[datPos++];
 
-                    currentTorquerAD_Re.Value = (byte)rawData[datPos++];
-                    currentTorquerAD_X.Value = (byte)rawData[datPos++];
-                    currentTorquerAD_Y.Value = (byte)rawData[datPos++];
-                    currentTorquerAD_Z.Value = (byte)rawData[datPos++];
+                    currentTorquerAD_Re.Value = rawData[datPos++];
+                    currentTorquerAD_X.Value = rawData[datPos++];
+                    currentTorquerAD_Y.Value = rawData[datPos++];
+                    currentTorquerAD_Z.Value = rawData[datPos++];
 
                     gyroDataTempValue = new GyroData();
                     gyroDataTempValue.Data[0, 1] = BitConverter.ToUInt16(rawData, datPos);
@@ -451,7 +450,7 @@ namespace Cute17_2_FM_Parser
                     {
                         for (int j = 0; j < 4; j++)
                         {
-                            sunSensor[i, j].Value = (byte)rawData[datPos++];
+                            sunSensor[i, j].Value = rawData[datPos++];
                         }
                     }
 
@@ -462,27 +461,26 @@ namespace Cute17_2_FM_Parser
                     }
 
                     //ADS flags push
-                    this.adsFlags.Value = (byte)rawData[datPos++]; 
+                    this.adsFlags.Value = rawData[datPos++]; 
 
                     break;
                 case 1:
                     string timeString = string.Empty;
                     for (int i = 0; i < 14; i++) timeString += ((char)(rawData[datPos++])).ToString();
 
-                    DateTime satTimetmp = new DateTime(int.Parse(timeString.Substring(0, 4)), int.Parse(timeString.Substring(4, 2)), int.Parse(timeString.Substring(6, 2)), int.Parse(timeString.Substring(8, 2)), int.Parse(timeString.Substring(10, 2)), int.Parse(timeString.Substring(12, 2)), DateTimeKind.Utc);
-                    this.satTime.Value = satTimetmp;
+                    this.satTime.Value = new DateTime(int.Parse(timeString.Substring(0, 4)), int.Parse(timeString.Substring(4, 2)), int.Parse(timeString.Substring(6, 2)), int.Parse(timeString.Substring(8, 2)), int.Parse(timeString.Substring(10, 2)), int.Parse(timeString.Substring(12, 2)), DateTimeKind.Utc);
 
                     this.TemperatureDataset.Value = getTemperatureDatasetFromRawData(rawData, ref datPos);
 
-                    temperatureBattery.Value = (byte)rawData[datPos++];
-                    temperatureComm.Value = (byte)rawData[datPos++];
+                    temperatureBattery.Value = rawData[datPos++];
+                    temperatureComm.Value = rawData[datPos++];
 
-                    radFET.Value = (byte)rawData[datPos++];
+                    radFET.Value = rawData[datPos++];
 
-                    currentTorquerAD_Re.Value = (byte)rawData[datPos++];
-                    currentTorquerAD_X.Value = (byte)rawData[datPos++];
-                    currentTorquerAD_Y.Value = (byte)rawData[datPos++];
-                    currentTorquerAD_Z.Value = (byte)rawData[datPos++];
+                    currentTorquerAD_Re.Value = rawData[datPos++];
+                    currentTorquerAD_X.Value = rawData[datPos++];
+                    currentTorquerAD_Y.Value = rawData[datPos++];
+                    currentTorquerAD_Z.Value = rawData[datPos++];
 
                     GyroData gyroDataTempValue1 = new GyroData();
                     gyroDataTempValue1.Data[0, 1] = BitConverter.ToUInt16(rawData, datPos);
@@ -528,8 +526,7 @@ namespace Cute17_2_FM_Parser
             string timeString = string.Empty;
             for (int i = 0; i < 14; i++) timeString += ((char)(rawData[datPos++])).ToString();
 
-            DateTime satTimetmp = new DateTime(int.Parse(timeString.Substring(0, 4)), int.Parse(timeString.Substring(4, 2)), int.Parse(timeString.Substring(6, 2)), int.Parse(timeString.Substring(8, 2)), int.Parse(timeString.Substring(10, 2)), int.Parse(timeString.Substring(12, 2)), DateTimeKind.Utc);
-            this.satTime.Value = satTimetmp;
+            this.satTime.Value = new DateTime(int.Parse(timeString.Substring(0, 4)), int.Parse(timeString.Substring(4, 2)), int.Parse(timeString.Substring(6, 2)), int.Parse(timeString.Substring(8, 2)), int.Parse(timeString.Substring(10, 2)), int.Parse(timeString.Substring(12, 2)), DateTimeKind.Utc);
 
             this.epsDataset.Value = getEpsDatasetFromRawData(rawData, ref datPos);
 
@@ -556,21 +553,21 @@ namespace Cute17_2_FM_Parser
             {
                 for (int j = 0; j < 4; j++)
                 {
-                    sunSensor[i, j].Value = (byte)rawData[datPos++];
+                    sunSensor[i, j].Value = rawData[datPos++];
                 }
             }
 
             this.TemperatureDataset.Value = getTemperatureDatasetFromRawData(rawData, ref datPos);
 
-            temperatureBattery.Value = (byte)rawData[datPos++];
-            temperatureComm.Value = (byte)rawData[datPos++];
+            temperatureBattery.Value = rawData[datPos++];
+            temperatureComm.Value = rawData[datPos++];
 
-            radFET.Value = (byte)rawData[datPos++];
+            radFET.Value = rawData[datPos++];
 
-            currentTorquerAD_Re.Value = (byte)rawData[datPos++];
-            currentTorquerAD_X.Value = (byte)rawData[datPos++];
-            currentTorquerAD_Y.Value = (byte)rawData[datPos++];
-            currentTorquerAD_Z.Value = (byte)rawData[datPos++];
+            currentTorquerAD_Re.Value = rawData[datPos++];
+            currentTorquerAD_X.Value = rawData[datPos++];
+            currentTorquerAD_Y.Value = rawData[datPos++];
+            currentTorquerAD_Z.Value = rawData[datPos++];
 
             for (int i = 0; i < 4; i++)
             {
@@ -579,7 +576,7 @@ namespace Cute17_2_FM_Parser
             }
 
             // ADS flags push
-            this.adsFlags.Value = (byte)rawData[datPos++];
+            this.adsFlags.Value = rawData[datPos++];
         }
 
         /// <summary>
@@ -611,18 +608,18 @@ namespace Cute17_2_FM_Parser
             tempData.PictureSize = BitConverter.ToUInt32(rawData, datPos);
             datPos += 4;
 
-            int tempsegSize = 0;
+            int segmentSize = 0;
 
             if ((tempData.SegmentNumber + 1) * 64 < tempData.PictureSize)
-                tempsegSize = 64;
+                segmentSize = 64;
             else
-                tempsegSize = (int)(tempData.PictureSize - tempData.SegmentNumber * 64);
+                segmentSize = (int)(tempData.PictureSize - tempData.SegmentNumber * 64);
 
 
-            if (tempsegSize < 0 || tempsegSize > 64)
+            if (segmentSize < 0 || segmentSize > 64)
                 return;
 
-            if (tempsegSize + 16 + 1 > rawData.Length)
+            if (segmentSize + 16 + 1 > rawData.Length)
                 return;
 
             if (datPos + 64 + 2 > rawData.Length)
@@ -630,7 +627,7 @@ namespace Cute17_2_FM_Parser
 
             ushort checkSum = 0;
 
-            for (int i = 0; i < tempsegSize; i++)
+            for (int i = 0; i < segmentSize; i++)
             {
                 tempData.PictureData[i] = rawData[datPos + i];
                 checkSum += tempData.PictureData[i];
@@ -671,9 +668,9 @@ namespace Cute17_2_FM_Parser
             PastDataset tempData = new PastDataset();
             tempData.SegmentNumber = BitConverter.ToUInt16(rawData, datPos);
             datPos += 2;
-            double tempDouble = BitConverter.ToDouble(rawData, datPos);
+            double julianDay = BitConverter.ToDouble(rawData, datPos);
             datPos += 8;
-            tempData.Time = GetDateTimeFromJulianDate(tempDouble);
+            tempData.Time = GetDateTimeFromJulianDate(julianDay);
             tempData.Gyro = getPerfectGyroDataFromPackedData(rawData, ref datPos);
 
             for (int i = 0; i < 3; i++)
@@ -747,18 +744,18 @@ namespace Cute17_2_FM_Parser
             UpdateRequestDataset tempValue = new UpdateRequestDataset();
             tempValue.FilePartitionMode = (EnumUpdateFilePartitionMode)rawData[datPos++];
             tempValue.ProgramKind = (EnumUpdateProgramKind)rawData[datPos++];
-            byte tempscrListNum = rawData[datPos++];
-            if (tempscrListNum * 2 + 19 <= rawData.Length)
+            byte requestSegmentCount = rawData[datPos++];
+            if (requestSegmentCount * 2 + 19 <= rawData.Length)
             {
-                ushort[] datalength = new ushort[tempscrListNum];
-                for (int f = 0; f < tempscrListNum; f++)
+                ushort[] requestSegments = new ushort[requestSegmentCount];
+                for (int f = 0; f < requestSegmentCount; f++)
                 {
-                    datalength[f] = BitConverter.ToUInt16(rawData, datPos);
+                    requestSegments[f] = BitConverter.ToUInt16(rawData, datPos);
                     datPos += 2;
                 }
-                tempValue.RequestSegments = datalength;
+                tempValue.RequestSegments = requestSegments;
             }
-            if (tempscrListNum == 0)
+            if (requestSegmentCount == 0)
             {
                 if (rawData.Length >= 35)
                 {
@@ -810,7 +807,7 @@ namespace Cute17_2_FM_Parser
 
             if (checkSum == tempValue.CheckSum)
             {
-                this.FileDonwloadSegmentDataset.Value = tempValue;
+                this.FileDownloadSegmentDataset.Value = tempValue;
             }
         }
 
@@ -839,10 +836,10 @@ namespace Cute17_2_FM_Parser
             PerfectSensorLogDataset tempDataset = new PerfectSensorLogDataset();
             tempDataset.SegmentNumber = BitConverter.ToUInt16(rawData, datPos);
             datPos += 2;
-            double tempDouble = BitConverter.ToDouble(rawData, datPos);
+            double julianDay = BitConverter.ToDouble(rawData, datPos);
             datPos += 8;
-            tempDataset.JulianDay = tempDouble;
-            tempDataset.Time = GetDateTimeFromJulianDate(tempDouble);
+            tempDataset.JulianDay = julianDay;
+            tempDataset.Time = GetDateTimeFromJulianDate(julianDay);
             tempDataset.Gyro = getPerfectGyroDataFromPackedData(rawData, ref datPos);
 
             for (int i = 0; i < 5; i++)
@@ -1037,13 +1034,12 @@ namespace Cute17_2_FM_Parser
 
             if (j >= 2299161)
             {
-                int j1 = j + 1 + (j - 1867216) / 36524 - (j - 1867216) / 146096;
-                j = j1;
+                j = j + 1 + (j - 1867216) / 36524 - (j - 1867216) / 146096;
             }
             int j2 = j + 1524;
 
             int year = (int)((j2 - 122.1) / 365.25);
-            int j3 = (int)(365 * year + year / 4);
+            int j3 = 365 * year + year / 4;
             int ty = (int)((j2 - j3) / 30.6001);
 
             int month, day = j2 - j3 - (int)(30.6 * ty);

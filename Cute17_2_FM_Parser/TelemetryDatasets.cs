@@ -615,8 +615,7 @@ namespace Cute17_2_FM_Parser
         public uint Time
         {
             get {
-                uint val = ((uint)rawData[1] << 24) | ((uint)rawData[2] << 16) | ((uint)rawData[3] << 8) | ((uint)rawData[4]);
-                return val;
+                return ((uint)rawData[1] << 24) | ((uint)rawData[2] << 16) | ((uint)rawData[3] << 8) | rawData[4];
             }
         }
         public CommFETStatus FETStatus

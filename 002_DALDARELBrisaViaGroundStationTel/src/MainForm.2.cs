@@ -107,10 +107,10 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                     #endregion
                 }
                 #region ファイルダウンロード
-                if (packet.SatelliteStatus.Value.FmPacketMode == Cute17_2_FM_Parser.EnumFmPacketMode.FileDownload && packet.FileDonwloadSegmentDataset.Available)
+                if (packet.SatelliteStatus.Value.FmPacketMode == Cute17_2_FM_Parser.EnumFmPacketMode.FileDownload && packet.FileDownloadSegmentDataset.Available)
                 {
-                    Cute17_2_FM_Parser.FileDownloadSegmentDataset f = packet.FileDonwloadSegmentDataset.Value;
-                    CurrentPacketInfomation.FileDonwloadSegmentDataset.Value = f;
+                    Cute17_2_FM_Parser.FileDownloadSegmentDataset f = packet.FileDownloadSegmentDataset.Value;
+                    CurrentPacketInfomation.FileDownloadSegmentDataset.Value = f;
                     this.downloadFile.AddSegment((byte)packet.PdaStatus.Value.PdaNumber, f.FileSize, f.SegmentNumber, f.SegmentData, 0, 64);
 
                     ushort[] receivedIndexes = Array.ConvertAll<int, ushort>(this.downloadFile.StatusMapping.FindIndexAll(EnumSegmentStatus.Received, 20).ToArray(), new Converter<int, ushort>(Convert.ToUInt16));

@@ -212,7 +212,7 @@ namespace GroundStation.Tests
                 .Put(12, BitConverter.GetBytes((ushort)5)).Put(14, BitConverter.GetBytes(1000u))
                 .Put(18, BitConverter.GetBytes((ushort)300)).Put(20, 100, 200);
 
-            FileDownloadSegmentDataset f = new Cute17Packet(p).FileDonwloadSegmentDataset.Value;
+            FileDownloadSegmentDataset f = new Cute17Packet(p).FileDownloadSegmentDataset.Value;
 
             Assert.Equal(5, f.SegmentNumber);
             Assert.Equal(1000u, f.FileSize);
