@@ -21,8 +21,7 @@ namespace DALDAREL.BrisaVia.GroundStation.Device.TNC
         {
             get
             {
-                string regex = this.DestinationCall + ">" + this.MyCall + ":";
-                return regex;
+                return this.DestinationCall + ">" + this.MyCall + ":";
             }
         }
 
@@ -215,11 +214,11 @@ namespace DALDAREL.BrisaVia.GroundStation.Device.TNC
             {
                 if (this.Connected)
                 {
-                    FileStream dosentFileStream = new FileStream("uplink_SRLL.log", System.IO.FileMode.Append);
-                    StreamWriter SaveFile = new StreamWriter(dosentFileStream, Encoding.GetEncoding(932));
-                    SaveFile.WriteLine("[" + DateTime.Now + "]" + BitConverter.ToString(sendMessage.ToArray()));
-                    SaveFile.Close();
-                    dosentFileStream.Close();
+                    FileStream logFileStream = new FileStream("uplink_SRLL.log", System.IO.FileMode.Append);
+                    StreamWriter logWriter = new StreamWriter(logFileStream, Encoding.GetEncoding(932));
+                    logWriter.WriteLine("[" + DateTime.Now + "]" + BitConverter.ToString(sendMessage.ToArray()));
+                    logWriter.Close();
+                    logFileStream.Close();
 
                     this.Write(sendMessage.ToArray());
                 }
@@ -232,7 +231,7 @@ namespace DALDAREL.BrisaVia.GroundStation.Device.TNC
             foreach (var b in this.undecodedMessageList.ToArray())
             {
                 //可視文字範囲内なら足す。そうでないなら、.で足す
-                if (0x20 <= b && b <= (byte)0x7e)
+                if (0x20 <= b && b <= 0x7e)
                 {
                     message = message + Encoding.ASCII.GetString(new byte[] { b });
 

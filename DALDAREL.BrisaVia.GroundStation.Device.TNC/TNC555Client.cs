@@ -40,12 +40,11 @@ namespace DALDAREL.BrisaVia.GroundStation.Device.TNC
         {
             get
             {
-                string txt =
+                return
                     @"(\[.*?\].*?)?" //オプションのコントロールコードに対応
                     +DestinationCall + ">"
                     + MyCall
                     + @".*?:";
-                return txt;
             }
         }
 

@@ -330,8 +330,7 @@ namespace DALDAREL.BrisaVia.GroundStation.Device.TNC
                                         serialPort.Read(buffer, 0, buffer.Length);
 
                                         //受信イベントを起こす
-                                        ReceivedEventArgs eData = new ReceivedEventArgs(buffer);
-                                        this.OnReceived(eData);
+                                        this.OnReceived(new ReceivedEventArgs(buffer));
                                     }
                                     else
                                     {
@@ -561,7 +560,7 @@ namespace DALDAREL.BrisaVia.GroundStation.Device.TNC
                 }
 
             }
-            catch (ApplicationException ex)
+            catch (ApplicationException)
             {
             }
         }
@@ -642,7 +641,7 @@ namespace DALDAREL.BrisaVia.GroundStation.Device.TNC
                 //Disconnectでストリームが閉じられた。切断は通知済み
                 return;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 bytesReceived = 0;
             }
@@ -686,8 +685,7 @@ namespace DALDAREL.BrisaVia.GroundStation.Device.TNC
                 //そのあとから受信したバイトは後に書き込むように変更
                 receivedData = new MemoryStream();
 
-                ReceivedEventArgs eData = new ReceivedEventArgs(data);
-                this.OnReceived(eData);
+                this.OnReceived(new ReceivedEventArgs(data));
             }
 
             //非同期受信をリトライ
