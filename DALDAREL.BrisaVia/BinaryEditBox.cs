@@ -1314,7 +1314,7 @@ namespace DALDAREL.BrisaVia {
                     ? textBrush2
                     : textBrush),
                   blockWidth * 18,
-                  (int)((row * rowHeight))
+                  row * rowHeight
                 );
                 g.DrawString(this.dataList[address + 7].ToString("X2"),
                   font2,
@@ -1578,7 +1578,7 @@ namespace DALDAREL.BrisaVia {
                             ? textBrush2
                             : textBrush),
                           blockWidth * aPosition,
-                          (float)columnPosition
+                          columnPosition
                         );
                     }
                     else
@@ -1589,7 +1589,7 @@ namespace DALDAREL.BrisaVia {
                             ? textBrush2
                             : textBrush),
                           blockWidth * aPosition,
-                          (float)columnPosition
+                          columnPosition
                         );
                     }
                     ++aPosition;

@@ -201,7 +201,7 @@ namespace DALDAREL.BrisaVia
 
                     return value;
                 }
-                return (double)0;
+                return 0;
             }
         }
 
@@ -225,7 +225,7 @@ namespace DALDAREL.BrisaVia
 
                     return value;
                 }
-                return (double)0;
+                return 0;
             }
         }
 

@@ -483,14 +483,14 @@ namespace DALDAREL.BrisaVia
             Color backColor = panelMap.BackColor;
 
             int rowCount = statusList.Count / rowBlockLength;//描画された行数
-            int adoptionCount = statusList.Count % rowBlockLength;//採用された行のセグメントの数
+            int lastRowSegmentCount = statusList.Count % rowBlockLength;//採用された行のセグメントの数
 
             Region clearRegion = new Region();
             clearRegion.MakeEmpty();
             //行が埋まっているセグメントの領域
             clearRegion.Union(new Rectangle(0, 0, panelMap.Width, segmentSize.Height * rowCount));
             //一番したで埋まっていない領域
-            clearRegion.Union(new Rectangle(0, segmentSize.Height * rowCount, adoptionCount * segmentSize.Width, segmentSize.Height));
+            clearRegion.Union(new Rectangle(0, segmentSize.Height * rowCount, lastRowSegmentCount * segmentSize.Width, segmentSize.Height));
             Region region = graphics.Clip ;
             region.Xor(clearRegion);
             graphics.Clip = region;

@@ -347,7 +347,7 @@ namespace DALDAREL.BrisaVia
         {
         }
 
-        private void drawRunnningBall(Graphics graphics, int index, Color color)
+        private void drawRunningBall(Graphics graphics, int index, Color color)
         {
             index = index % this.runningBall.SplitNumber;
 
@@ -364,8 +364,8 @@ namespace DALDAREL.BrisaVia
                     (float)((2.0 * Math.PI) / this.runningBall.SplitNumber * index),
                     this.panelAnimation.Width / 2f,
                     this.panelAnimation.Height / 2f,
-                    (float)this.panelAnimation.Width,
-                    (float)this.panelAnimation.Height
+                    this.panelAnimation.Width,
+                    this.panelAnimation.Height
                 );
 
 
@@ -373,10 +373,10 @@ namespace DALDAREL.BrisaVia
             for (int i = 0; i < this.runningBall.SplitNumber; i++)
             {
                 Color circleColor = Color.FromArgb(
-                    (int)(255 * (1.0 - (double)i / (double)this.runningBall.SplitNumber)),
-                    (int)color.R,
-                    (int)color.G,
-                    (int)color.B);
+                    (int)(255 * (1.0 - (double)i / this.runningBall.SplitNumber)),
+                    color.R,
+                    color.G,
+                    color.B);
                 Brush brush = new SolidBrush(circleColor);
                 RectangleF circleDimension = new RectangleF(
                     circlePosition.DisplayPosition - new SizeF(displayRadius, displayRadius),
@@ -401,11 +401,11 @@ namespace DALDAREL.BrisaVia
 
                 graphics.Clear(this.BackColor);
 
-                this.drawRunnningBall(graphics, index++, Color.Blue);
+                this.drawRunningBall(graphics, index++, Color.Blue);
 
 
                 // 描画＆スリープ
-                System.Threading.Thread.Sleep((int)(1000.0 * this.speed / (double)this.runningBall.SplitNumber));
+                System.Threading.Thread.Sleep((int)(1000.0 * this.speed / this.runningBall.SplitNumber));
 
                 this.ResumeLayout();
             }
