@@ -57,7 +57,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
 			this.listViewTemplateCommandList = new System.Windows.Forms.ListView();
 			this.columnHeaderDescription = new System.Windows.Forms.ColumnHeader();
 			this.columnHeaderCommand = new System.Windows.Forms.ColumnHeader();
-			this.contextMenuStripTemplateCommnad = new System.Windows.Forms.ContextMenuStrip(this.components);
+			this.contextMenuStripTemplateCommand = new System.Windows.Forms.ContextMenuStrip(this.components);
 			this.toolStripMenuItemDeleteTemplateCommand = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripMenuItemTakeUpTemplateCommandItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripMenuItemTakeDownTemplateCommandItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -146,10 +146,10 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
 			this.buttonChangeUpdateMode = new System.Windows.Forms.Button();
 			this.buttonRefreshUpdate = new System.Windows.Forms.Button();
 			this.listViewUpdateRequestNumber = new System.Windows.Forms.ListView();
-			this.groupBoxUpdateDevide = new System.Windows.Forms.GroupBox();
-			this.radioButtonUpdateDevide_64 = new System.Windows.Forms.RadioButton();
-			this.radioButtonUpdateDevide_32 = new System.Windows.Forms.RadioButton();
-			this.radioButtonUpdateDevide_16 = new System.Windows.Forms.RadioButton();
+			this.groupBoxUpdateDivide = new System.Windows.Forms.GroupBox();
+			this.radioButtonUpdateDivide_64 = new System.Windows.Forms.RadioButton();
+			this.radioButtonUpdateDivide_32 = new System.Windows.Forms.RadioButton();
+			this.radioButtonUpdateDivide_16 = new System.Windows.Forms.RadioButton();
 			this.buttonSendUpdateData = new System.Windows.Forms.Button();
 			this.buttonUpdateFileSelect = new System.Windows.Forms.Button();
 			this.labelUpdateFilename = new System.Windows.Forms.Label();
@@ -175,7 +175,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
 			this.textBoxDownloadSaveFilePath = new System.Windows.Forms.TextBox();
 			this.label1 = new System.Windows.Forms.Label();
 			this.buttonFileDownloadRefresh = new System.Windows.Forms.Button();
-			this.buttonDonwloadSet = new System.Windows.Forms.Button();
+			this.buttonDownloadSet = new System.Windows.Forms.Button();
 			this.textBoxDownloadFilePath = new System.Windows.Forms.TextBox();
 			this.labelDownloadFilePath = new System.Windows.Forms.Label();
 			this.tabPageCommMemory = new System.Windows.Forms.TabPage();
@@ -217,7 +217,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
 			this.tabPageControl.SuspendLayout();
 			this.panel2.SuspendLayout();
 			this.panel4.SuspendLayout();
-			this.contextMenuStripTemplateCommnad.SuspendLayout();
+			this.contextMenuStripTemplateCommand.SuspendLayout();
 			this.panel5.SuspendLayout();
 			this.panel1.SuspendLayout();
 			this.groupBoxUplinkChannel.SuspendLayout();
@@ -230,7 +230,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
 			this.tabPageAnalyse2.SuspendLayout();
 			this.tabPagePicture.SuspendLayout();
 			this.tabPageFileUpdate.SuspendLayout();
-			this.groupBoxUpdateDevide.SuspendLayout();
+			this.groupBoxUpdateDivide.SuspendLayout();
 			this.groupBoxUpdateFile.SuspendLayout();
 			this.tabPageFileDownload.SuspendLayout();
 			this.tabPageCommMemory.SuspendLayout();
@@ -724,7 +724,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
 			this.listViewTemplateCommandList.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
             this.columnHeaderDescription,
             this.columnHeaderCommand});
-			this.listViewTemplateCommandList.ContextMenuStrip = this.contextMenuStripTemplateCommnad;
+			this.listViewTemplateCommandList.ContextMenuStrip = this.contextMenuStripTemplateCommand;
 			this.listViewTemplateCommandList.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.listViewTemplateCommandList.Location = new System.Drawing.Point(0, 19);
 			this.listViewTemplateCommandList.Name = "listViewTemplateCommandList";
@@ -745,15 +745,15 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
 			this.columnHeaderCommand.Text = "Command";
 			this.columnHeaderCommand.Width = 559;
 			// 
-			// contextMenuStripTemplateCommnad
+			// contextMenuStripTemplateCommand
 			// 
-			this.contextMenuStripTemplateCommnad.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+			this.contextMenuStripTemplateCommand.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.toolStripMenuItemDeleteTemplateCommand,
             this.toolStripMenuItemTakeUpTemplateCommandItem,
             this.toolStripMenuItemTakeDownTemplateCommandItem,
             this.toolStripMenuItemAddTemplateCommandItem});
-			this.contextMenuStripTemplateCommnad.Name = "contextMenuStripTemplateCommnad";
-			this.contextMenuStripTemplateCommnad.Size = new System.Drawing.Size(133, 92);
+			this.contextMenuStripTemplateCommand.Name = "contextMenuStripTemplateCommand";
+			this.contextMenuStripTemplateCommand.Size = new System.Drawing.Size(133, 92);
 			// 
 			// toolStripMenuItemDeleteTemplateCommand
 			// 
@@ -1560,7 +1560,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
 			this.tabPageFileUpdate.Controls.Add(this.buttonChangeUpdateMode);
 			this.tabPageFileUpdate.Controls.Add(this.buttonRefreshUpdate);
 			this.tabPageFileUpdate.Controls.Add(this.listViewUpdateRequestNumber);
-			this.tabPageFileUpdate.Controls.Add(this.groupBoxUpdateDevide);
+			this.tabPageFileUpdate.Controls.Add(this.groupBoxUpdateDivide);
 			this.tabPageFileUpdate.Controls.Add(this.buttonSendUpdateData);
 			this.tabPageFileUpdate.Controls.Add(this.buttonUpdateFileSelect);
 			this.tabPageFileUpdate.Controls.Add(this.labelUpdateFilename);
@@ -1698,50 +1698,50 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
 			this.listViewUpdateRequestNumber.TabIndex = 10;
 			this.listViewUpdateRequestNumber.UseCompatibleStateImageBehavior = false;
 			// 
-			// groupBoxUpdateDevide
+			// groupBoxUpdateDivide
 			// 
-			this.groupBoxUpdateDevide.Controls.Add(this.radioButtonUpdateDevide_64);
-			this.groupBoxUpdateDevide.Controls.Add(this.radioButtonUpdateDevide_32);
-			this.groupBoxUpdateDevide.Controls.Add(this.radioButtonUpdateDevide_16);
-			this.groupBoxUpdateDevide.FlatStyle = System.Windows.Forms.FlatStyle.System;
-			this.groupBoxUpdateDevide.Location = new System.Drawing.Point(8, 148);
-			this.groupBoxUpdateDevide.Name = "groupBoxUpdateDevide";
-			this.groupBoxUpdateDevide.Size = new System.Drawing.Size(78, 90);
-			this.groupBoxUpdateDevide.TabIndex = 9;
-			this.groupBoxUpdateDevide.TabStop = false;
-			this.groupBoxUpdateDevide.Text = "分割";
+			this.groupBoxUpdateDivide.Controls.Add(this.radioButtonUpdateDivide_64);
+			this.groupBoxUpdateDivide.Controls.Add(this.radioButtonUpdateDivide_32);
+			this.groupBoxUpdateDivide.Controls.Add(this.radioButtonUpdateDivide_16);
+			this.groupBoxUpdateDivide.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.groupBoxUpdateDivide.Location = new System.Drawing.Point(8, 148);
+			this.groupBoxUpdateDivide.Name = "groupBoxUpdateDivide";
+			this.groupBoxUpdateDivide.Size = new System.Drawing.Size(78, 90);
+			this.groupBoxUpdateDivide.TabIndex = 9;
+			this.groupBoxUpdateDivide.TabStop = false;
+			this.groupBoxUpdateDivide.Text = "分割";
 			// 
-			// radioButtonUpdateDevide_64
+			// radioButtonUpdateDivide_64
 			// 
-			this.radioButtonUpdateDevide_64.AutoSize = true;
-			this.radioButtonUpdateDevide_64.Checked = true;
-			this.radioButtonUpdateDevide_64.Location = new System.Drawing.Point(6, 18);
-			this.radioButtonUpdateDevide_64.Name = "radioButtonUpdateDevide_64";
-			this.radioButtonUpdateDevide_64.Size = new System.Drawing.Size(65, 16);
-			this.radioButtonUpdateDevide_64.TabIndex = 6;
-			this.radioButtonUpdateDevide_64.TabStop = true;
-			this.radioButtonUpdateDevide_64.Text = "64Bytes";
-			this.radioButtonUpdateDevide_64.UseVisualStyleBackColor = true;
+			this.radioButtonUpdateDivide_64.AutoSize = true;
+			this.radioButtonUpdateDivide_64.Checked = true;
+			this.radioButtonUpdateDivide_64.Location = new System.Drawing.Point(6, 18);
+			this.radioButtonUpdateDivide_64.Name = "radioButtonUpdateDivide_64";
+			this.radioButtonUpdateDivide_64.Size = new System.Drawing.Size(65, 16);
+			this.radioButtonUpdateDivide_64.TabIndex = 6;
+			this.radioButtonUpdateDivide_64.TabStop = true;
+			this.radioButtonUpdateDivide_64.Text = "64Bytes";
+			this.radioButtonUpdateDivide_64.UseVisualStyleBackColor = true;
 			// 
-			// radioButtonUpdateDevide_32
+			// radioButtonUpdateDivide_32
 			// 
-			this.radioButtonUpdateDevide_32.AutoSize = true;
-			this.radioButtonUpdateDevide_32.Location = new System.Drawing.Point(6, 40);
-			this.radioButtonUpdateDevide_32.Name = "radioButtonUpdateDevide_32";
-			this.radioButtonUpdateDevide_32.Size = new System.Drawing.Size(65, 16);
-			this.radioButtonUpdateDevide_32.TabIndex = 8;
-			this.radioButtonUpdateDevide_32.Text = "32Bytes";
-			this.radioButtonUpdateDevide_32.UseVisualStyleBackColor = true;
+			this.radioButtonUpdateDivide_32.AutoSize = true;
+			this.radioButtonUpdateDivide_32.Location = new System.Drawing.Point(6, 40);
+			this.radioButtonUpdateDivide_32.Name = "radioButtonUpdateDivide_32";
+			this.radioButtonUpdateDivide_32.Size = new System.Drawing.Size(65, 16);
+			this.radioButtonUpdateDivide_32.TabIndex = 8;
+			this.radioButtonUpdateDivide_32.Text = "32Bytes";
+			this.radioButtonUpdateDivide_32.UseVisualStyleBackColor = true;
 			// 
-			// radioButtonUpdateDevide_16
+			// radioButtonUpdateDivide_16
 			// 
-			this.radioButtonUpdateDevide_16.AutoSize = true;
-			this.radioButtonUpdateDevide_16.Location = new System.Drawing.Point(6, 62);
-			this.radioButtonUpdateDevide_16.Name = "radioButtonUpdateDevide_16";
-			this.radioButtonUpdateDevide_16.Size = new System.Drawing.Size(65, 16);
-			this.radioButtonUpdateDevide_16.TabIndex = 7;
-			this.radioButtonUpdateDevide_16.Text = "16Bytes";
-			this.radioButtonUpdateDevide_16.UseVisualStyleBackColor = true;
+			this.radioButtonUpdateDivide_16.AutoSize = true;
+			this.radioButtonUpdateDivide_16.Location = new System.Drawing.Point(6, 62);
+			this.radioButtonUpdateDivide_16.Name = "radioButtonUpdateDivide_16";
+			this.radioButtonUpdateDivide_16.Size = new System.Drawing.Size(65, 16);
+			this.radioButtonUpdateDivide_16.TabIndex = 7;
+			this.radioButtonUpdateDivide_16.Text = "16Bytes";
+			this.radioButtonUpdateDivide_16.UseVisualStyleBackColor = true;
 			// 
 			// buttonSendUpdateData
 			// 
@@ -1872,7 +1872,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
 			this.tabPageFileDownload.Controls.Add(this.textBoxDownloadSaveFilePath);
 			this.tabPageFileDownload.Controls.Add(this.label1);
 			this.tabPageFileDownload.Controls.Add(this.buttonFileDownloadRefresh);
-			this.tabPageFileDownload.Controls.Add(this.buttonDonwloadSet);
+			this.tabPageFileDownload.Controls.Add(this.buttonDownloadSet);
 			this.tabPageFileDownload.Controls.Add(this.textBoxDownloadFilePath);
 			this.tabPageFileDownload.Controls.Add(this.labelDownloadFilePath);
 			this.tabPageFileDownload.Location = new System.Drawing.Point(4, 21);
@@ -2020,16 +2020,16 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
 			this.buttonFileDownloadRefresh.Text = "Refresh";
 			this.buttonFileDownloadRefresh.UseVisualStyleBackColor = true;
 			// 
-			// buttonDonwloadSet
+			// buttonDownloadSet
 			// 
-			this.buttonDonwloadSet.FlatStyle = System.Windows.Forms.FlatStyle.System;
-			this.buttonDonwloadSet.Location = new System.Drawing.Point(541, 6);
-			this.buttonDonwloadSet.Name = "buttonDonwloadSet";
-			this.buttonDonwloadSet.Size = new System.Drawing.Size(75, 23);
-			this.buttonDonwloadSet.TabIndex = 2;
-			this.buttonDonwloadSet.Text = "Set";
-			this.buttonDonwloadSet.UseVisualStyleBackColor = true;
-			this.buttonDonwloadSet.Click += new System.EventHandler(this.buttonDonwloadSet_Click);
+			this.buttonDownloadSet.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.buttonDownloadSet.Location = new System.Drawing.Point(541, 6);
+			this.buttonDownloadSet.Name = "buttonDownloadSet";
+			this.buttonDownloadSet.Size = new System.Drawing.Size(75, 23);
+			this.buttonDownloadSet.TabIndex = 2;
+			this.buttonDownloadSet.Text = "Set";
+			this.buttonDownloadSet.UseVisualStyleBackColor = true;
+			this.buttonDownloadSet.Click += new System.EventHandler(this.buttonDownloadSet_Click);
 			// 
 			// textBoxDownloadFilePath
 			// 
@@ -2378,7 +2378,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
 			this.tabPageControl.PerformLayout();
 			this.panel2.ResumeLayout(false);
 			this.panel4.ResumeLayout(false);
-			this.contextMenuStripTemplateCommnad.ResumeLayout(false);
+			this.contextMenuStripTemplateCommand.ResumeLayout(false);
 			this.panel5.ResumeLayout(false);
 			this.panel5.PerformLayout();
 			this.panel1.ResumeLayout(false);
@@ -2403,8 +2403,8 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
 			this.tabPagePicture.PerformLayout();
 			this.tabPageFileUpdate.ResumeLayout(false);
 			this.tabPageFileUpdate.PerformLayout();
-			this.groupBoxUpdateDevide.ResumeLayout(false);
-			this.groupBoxUpdateDevide.PerformLayout();
+			this.groupBoxUpdateDivide.ResumeLayout(false);
+			this.groupBoxUpdateDivide.PerformLayout();
 			this.groupBoxUpdateFile.ResumeLayout(false);
 			this.groupBoxUpdateFile.PerformLayout();
 			this.tabPageFileDownload.ResumeLayout(false);

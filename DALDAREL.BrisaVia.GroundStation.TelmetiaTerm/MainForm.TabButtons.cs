@@ -38,9 +38,9 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                 List<byte> sendData = new List<byte>();
                 sendData.AddRange(new byte[] { 0x53, 0x59, 0x53, 0x81, 0x8B });
 
-                uint Osize = (uint)(new FileInfo(textBoxUpdateFilename.Text)).Length;
+                uint fileSize = (uint)(new FileInfo(textBoxUpdateFilename.Text)).Length;
 
-                sendData.AddRange(BitConverter.GetBytes(Osize));
+                sendData.AddRange(BitConverter.GetBytes(fileSize));
 
                 sendData.Add((byte)updateMode);
 
@@ -98,7 +98,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
             buttonImageDownlink.Enabled = true;
         }
 
-        private void buttonDonwloadSet_Click(object sender, EventArgs e)
+        private void buttonDownloadSet_Click(object sender, EventArgs e)
         {
             List<byte> sendData = new List<byte>();
 
@@ -142,12 +142,12 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
         private void buttonCommMemoryShow_Click(object sender, EventArgs e)
         {
             int address = (int)numericUpDownCommMemoryDownDisplayAddress.Value;
-            int Size = (int)numericUpDownCommMemoryDisplaySize.Value;
+            int size = (int)numericUpDownCommMemoryDisplaySize.Value;
 
             string addressList = string.Empty;
 
-            bool[] enable = CommMemory.GetEnable(address, Size);
-            byte[] data = CommMemory.GetData(address, Size);
+            bool[] enable = CommMemory.GetEnable(address, size);
+            byte[] data = CommMemory.GetData(address, size);
 
 
             richTextBoxCommMemoryHex.Clear();
@@ -167,14 +167,14 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
             int columnOffset = address % 16;
 
 
-            for (int i = 0; i < address % 16 + Size; i += 16)
+            for (int i = 0; i < address % 16 + size; i += 16)
             {
                 addressList += ((ushort)((address + i) / 16) * 16).ToString("X4") + "\r\n";
             }
 
 
 
-            for (int i = 0; i < Size; i++)
+            for (int i = 0; i < size; i++)
             {
                 richTextBoxCommMemoryHex.SelectionStart = richTextBoxCommMemoryHex.Text.Length;
                 richTextBoxCommMemoryASCII.SelectionStart = richTextBoxCommMemoryASCII.Text.Length;
@@ -224,7 +224,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
             }
 
 
-            int ptHeight = 16 * (Size / 16 + 3);
+            int ptHeight = 16 * (size / 16 + 3);
             richTextBoxCommMemoryAddress.Height = ptHeight;
             richTextBoxCommMemoryHex.Height = ptHeight;
             richTextBoxCommMemoryASCII.Height = ptHeight;
@@ -239,56 +239,52 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
 
             System.Threading.Thread thread = new System.Threading.Thread(delegate()
             {
-                MethodInvoker method = null;
                 SaveFileDialog fd = new SaveFileDialog();
 
                 fd.Filter = "リッチテキスト(*.rtf) |*.rtf|バイナリ(*.bin)|*.bin|テキスト(*.txt)|*.txt|all(*.*)|*.*";
                 if (fd.ShowDialog() == DialogResult.OK)
                 {
                     {
-                        if (method == null)
+                        MethodInvoker method = delegate()
                         {
-                            method = delegate()
+                            string fileName = fd.FileName;
+                            int index = fileName.LastIndexOf('.') + 1;
+                            string extension = fileName.Substring(index, fileName.Length - index);
+                            if (extension == "bin")
                             {
-                                string fileName = fd.FileName;
-                                int index = fileName.LastIndexOf('.') + 1;
-                                string extension = fileName.Substring(index, fileName.Length - index);
-                                if (extension == "bin")
-                                {
-                                    byte[] data = CommMemory.GetData((int)numericUpDownCommMemoryDownDisplayAddress.Value, (int)numericUpDownCommMemoryDisplaySize.Value);
-                                    FileStream binLog = new FileStream(fileName, FileMode.Create, FileAccess.Write, FileShare.None);
-                                    binLog.Write(data, 0, data.Length);
-                                    binLog.Flush();
-                                    binLog.Dispose();
-                                    return;
-                                }
-
-                                if (extension == "rtf")
-                                {
-                                    richTextBoxCommMemoryHex.SaveFile(fd.FileName);
-                                    return;
-                                }
-                                if (extension == "txt")
-                                {
-                                    StreamWriter binLog = new StreamWriter(fileName, false, Encoding.ASCII);
-
-                                    binLog.Write(richTextBoxCommMemoryHex.Text);
-                                    binLog.Flush();
-                                    binLog.Dispose();
-                                    return;
-                                }
-
-
-                                byte[] data2 = CommMemory.GetData((int)numericUpDownCommMemoryDownDisplayAddress.Value, (int)numericUpDownCommMemoryDisplaySize.Value);
-                                FileStream binLog2 = new FileStream(fileName, FileMode.Create, FileAccess.Write, FileShare.None);
-                                binLog2.Write(data2, 0, data2.Length);
-                                binLog2.Flush();
-                                binLog2.Dispose();
+                                byte[] data = CommMemory.GetData((int)numericUpDownCommMemoryDownDisplayAddress.Value, (int)numericUpDownCommMemoryDisplaySize.Value);
+                                FileStream binLog = new FileStream(fileName, FileMode.Create, FileAccess.Write, FileShare.None);
+                                binLog.Write(data, 0, data.Length);
+                                binLog.Flush();
+                                binLog.Dispose();
                                 return;
+                            }
+
+                            if (extension == "rtf")
+                            {
+                                richTextBoxCommMemoryHex.SaveFile(fd.FileName);
+                                return;
+                            }
+                            if (extension == "txt")
+                            {
+                                StreamWriter binLog = new StreamWriter(fileName, false, Encoding.ASCII);
+
+                                binLog.Write(richTextBoxCommMemoryHex.Text);
+                                binLog.Flush();
+                                binLog.Dispose();
+                                return;
+                            }
 
 
-                            };
-                        }
+                            byte[] data2 = CommMemory.GetData((int)numericUpDownCommMemoryDownDisplayAddress.Value, (int)numericUpDownCommMemoryDisplaySize.Value);
+                            FileStream binLog2 = new FileStream(fileName, FileMode.Create, FileAccess.Write, FileShare.None);
+                            binLog2.Write(data2, 0, data2.Length);
+                            binLog2.Flush();
+                            binLog2.Dispose();
+                            return;
+
+
+                        };
                         Invoke(method);
                     }
 
@@ -545,19 +541,15 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
         {
             System.Threading.Thread thread = new System.Threading.Thread(delegate()
                 {
-                    MethodInvoker method = null;
                     OpenFileDialog fd = new OpenFileDialog();
                     if (fd.ShowDialog() == DialogResult.OK)
                     {
                         {
-                            if (method == null)
+                            MethodInvoker method = delegate()
                             {
-                                method = delegate()
-                                {
-                                    TextBoxCodeFileName.Text = fd.FileName;
-                                    toolTipMainForm.SetToolTip(TextBoxCodeFileName, fd.FileName);
-                                };
-                            }
+                                TextBoxCodeFileName.Text = fd.FileName;
+                                toolTipMainForm.SetToolTip(TextBoxCodeFileName, fd.FileName);
+                            };
                             Invoke(method);
                         }
 
@@ -609,12 +601,12 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                    this.Invoke(new MethodInvoker(delegate()
                    {
 
-                          FileStream binLog2 = new FileStream("downlinkHex.log", FileMode.Append);
-                          StreamWriter reader = new StreamWriter(binLog2, System.Text.Encoding.GetEncoding(932));
+                          FileStream hexLogStream = new FileStream("downlinkHex.log", FileMode.Append);
+                          StreamWriter hexLogWriter = new StreamWriter(hexLogStream, System.Text.Encoding.GetEncoding(932));
 
-                          reader.WriteLine("[" + DateTime.Now + "]" + BitConverter.ToString(b));
-                          reader.Close();
-                          binLog2.Close();
+                          hexLogWriter.WriteLine("[" + DateTime.Now + "]" + BitConverter.ToString(b));
+                          hexLogWriter.Close();
+                          hexLogStream.Close();
 
                           textBoxASCII.AppendText(code + "\r\n");
                           textBoxHex.AppendText(BitConverter.ToString(b) + "\r\n");
@@ -623,7 +615,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                    }));
 
                 }
-                catch (Exception e2)
+                catch (Exception)
                 {
                 }
 
@@ -656,12 +648,12 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                 this.Invoke(new MethodInvoker(delegate()
                 {
 
-                    FileStream binLog2 = new FileStream("downlinkHex.log", FileMode.Append);
-                    StreamWriter reader = new StreamWriter(binLog2, System.Text.Encoding.GetEncoding(932));
+                    FileStream hexLogStream = new FileStream("downlinkHex.log", FileMode.Append);
+                    StreamWriter hexLogWriter = new StreamWriter(hexLogStream, System.Text.Encoding.GetEncoding(932));
 
-                    reader.WriteLine("[" + DateTime.Now + "]" + BitConverter.ToString(b));
-                    reader.Close();
-                    binLog2.Close();
+                    hexLogWriter.WriteLine("[" + DateTime.Now + "]" + BitConverter.ToString(b));
+                    hexLogWriter.Close();
+                    hexLogStream.Close();
 
                     textBoxASCII.AppendText(code + "\r\n");
                     textBoxHex.AppendText(BitConverter.ToString(b) + "\r\n");

@@ -56,15 +56,15 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                     Cute17_2_FM_Parser.UpdateRequestDataset updateRequestDataset = packet.UpdateRequestDataset.Value;
 
                     // 上記の取得情報がUpdateのもので、なおかつFileUpdaetがOKなら
-                    if (updateFie != null)
+                    if (updateFile != null)
                     {
 
                         // データの格納処理
-                        updateFie.ClearRequest();
+                        updateFile.ClearRequest();
                         foreach (ushort updateRequestSegment in updateRequestDataset.RequestSegments)
                         {
                             bool isAdded = false;
-                            this.updateFie.AddRequest(updateRequestDataset.FilePartitionMode, updateRequestDataset.ProgramKind, updateRequestSegment);
+                            this.updateFile.AddRequest(updateRequestDataset.FilePartitionMode, updateRequestDataset.ProgramKind, updateRequestSegment);
                             foreach (ListViewItem item in this.listViewUpdateRequestNumber.Items)
                             {
                                 if (updateRequestSegment == Convert.ToUInt16(item.Text))
@@ -116,28 +116,28 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                     ushort[] receivedIndexes = Array.ConvertAll<int, ushort>(this.downloadFile.StatusMapping.FindIndexAll(EnumSegmentStatus.Received, 20).ToArray(), new Converter<int, ushort>(Convert.ToUInt16));
                     ushort[] notReceivedIndexes = Array.ConvertAll<int, ushort>(this.downloadFile.StatusMapping.FindIndexAll(EnumSegmentStatus.None, 20).ToArray(), new Converter<int, ushort>(Convert.ToUInt16));
 
-                    string beforeText = string.Empty;
-                    string afterText = string.Empty;
+                    string receivedText = string.Empty;
+                    string notReceivedText = string.Empty;
                     for (int i = 0; i < receivedIndexes.Length - 1 && i < 19; i++)
                     {
-                        beforeText += receivedIndexes[i].ToString() + ",";
+                        receivedText += receivedIndexes[i].ToString() + ",";
                     }
                     if (receivedIndexes.Length != 0)
                     {
-                        beforeText += receivedIndexes[receivedIndexes.Length - 1].ToString();
+                        receivedText += receivedIndexes[receivedIndexes.Length - 1].ToString();
                     }
-                    this.textBoxFileDownloadSendDeleteOrder.Text = beforeText;
+                    this.textBoxFileDownloadSendDeleteOrder.Text = receivedText;
 
 
                     for (int i = 0; i < notReceivedIndexes.Length - 1 && i < 19; i++)
                     {
-                        afterText += notReceivedIndexes[i].ToString() + ",";
+                        notReceivedText += notReceivedIndexes[i].ToString() + ",";
                     }
                     if (notReceivedIndexes.Length != 0)
                     {
-                        afterText += notReceivedIndexes[notReceivedIndexes.Length - 1].ToString();
+                        notReceivedText += notReceivedIndexes[notReceivedIndexes.Length - 1].ToString();
                     }
-                    this.textBoxFileDownloadSendOrder.Text = afterText;
+                    this.textBoxFileDownloadSendOrder.Text = notReceivedText;
 
                 }
                 #endregion
@@ -194,28 +194,28 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                 ushort[] receivedIndexes = Array.ConvertAll<int, ushort>(this.receivedImage.StatusMapping.FindIndexAll(EnumSegmentStatus.Received, 20).ToArray(), new Converter<int, ushort>(Convert.ToUInt16));
                 ushort[] notReceivedIndexes = Array.ConvertAll<int, ushort>(this.receivedImage.StatusMapping.FindIndexAll(EnumSegmentStatus.None, 20).ToArray(), new Converter<int, ushort>(Convert.ToUInt16));
 
-                string beforeText = string.Empty;
-                string afterText = string.Empty;
+                string receivedText = string.Empty;
+                string notReceivedText = string.Empty;
                 for (int i = 0; i < receivedIndexes.Length - 1 && i < 19; i++)
                 {
-                    beforeText += receivedIndexes[i].ToString() + ",";
+                    receivedText += receivedIndexes[i].ToString() + ",";
                 }
                 if (receivedIndexes.Length != 0)
                 {
-                    beforeText += receivedIndexes[receivedIndexes.Length - 1].ToString();
+                    receivedText += receivedIndexes[receivedIndexes.Length - 1].ToString();
                 }
-                this.textBoxPictureDeleteOrder.Text = beforeText;
+                this.textBoxPictureDeleteOrder.Text = receivedText;
 
 
                 for (int i = 0; i < notReceivedIndexes.Length - 1 && i < 19; i++)
                 {
-                    afterText += notReceivedIndexes[i].ToString() + ",";
+                    notReceivedText += notReceivedIndexes[i].ToString() + ",";
                 }
                 if (notReceivedIndexes.Length != 0)
                 {
-                    afterText += notReceivedIndexes[notReceivedIndexes.Length - 1].ToString();
+                    notReceivedText += notReceivedIndexes[notReceivedIndexes.Length - 1].ToString();
                 }
-                this.textBoxPictureSendOrder.Text = afterText;
+                this.textBoxPictureSendOrder.Text = notReceivedText;
 
             }
             #endregion
@@ -497,16 +497,11 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                 {
                     tnc555ForFT736.Connect();
                     checkBoxConnectUplinkTncFt736.Text = "Disconnect";
-                    ThreadStart r = null;
-                    if (r == null)
+                    Thread t = new Thread(() =>
                     {
-                        r = () =>
-                        {
-                            Thread.Sleep(2000);
-                            this.tnc555ForFT736.SetMode(EnumTncMode.AFSK_Ax25);
-                        };
-                    }
-                    Thread t = new Thread(r);
+                        Thread.Sleep(2000);
+                        this.tnc555ForFT736.SetMode(EnumTncMode.AFSK_Ax25);
+                    });
                     t.Start();
                 }
                 catch (Exception ex)
@@ -530,16 +525,11 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                 {
                     tnc555ForIC910.Connect();
                     checkBoxConnectUplinkTncIc910.Text = "Disconnect";
-                    ThreadStart r = null;
-                    if (r == null)
+                    Thread t = new Thread(() =>
                     {
-                        r = () =>
-                        {
-                            Thread.Sleep(2000);
-                            this.tnc555ForIC910.SetMode(EnumTncMode.GMSK_Ax25);
-                        };
-                    }
-                    Thread t = new Thread(r);
+                        Thread.Sleep(2000);
+                        this.tnc555ForIC910.SetMode(EnumTncMode.GMSK_Ax25);
+                    });
                     t.Start();
                 }
                 catch (Exception ex)

@@ -359,14 +359,14 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
 
         private void setTle1ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            OpenFileDialog openfileD = new OpenFileDialog();
+            OpenFileDialog openFileDialog = new OpenFileDialog();
             StreamReader TleReader;
 
-            if (openfileD.ShowDialog() == DialogResult.OK)
+            if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
                 TleSendForm form = new TleSendForm();
 
-                TleReader = new StreamReader(openfileD.FileName, System.Text.Encoding.ASCII);
+                TleReader = new StreamReader(openFileDialog.FileName, System.Text.Encoding.ASCII);
                 TleReader.ReadLine();
                 form.TextBoxTle1.Text = TleReader.ReadLine();
                 form.TextBoxTle2.Text = TleReader.ReadLine();
@@ -479,7 +479,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                     if (commandByteText.Length == 0)
                     {
                         e.Handled = false;
-                        contextMenuStripTemplateCommnad.Hide();
+                        contextMenuStripTemplateCommand.Hide();
                         toolStripTextBoxCommandDescription.Clear();
                         return;
                     }
@@ -493,7 +493,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                                  ////ダイアログを表示しないとヘルスチェックルーチンが機能して解決してくれる。
                                  MessageBox.Show("コマンドを確認してください");
                             });
-                            contextMenuStripTemplateCommnad.Hide();
+                            contextMenuStripTemplateCommand.Hide();
                             toolStripTextBoxCommandDescription.Clear();
                             th.Start();
                             e.Handled = false;
@@ -505,12 +505,12 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                         String newcommandDescription = toolStripTextBoxCommandDescription.Text;
                         ListViewItem listViewItem = new ListViewItem(new string[] { newcommandDescription, str_commandText });
                         listViewTemplateCommandList.Items.Add(listViewItem);
-                        contextMenuStripTemplateCommnad.Hide();
+                        contextMenuStripTemplateCommand.Hide();
                         toolStripTextBoxCommandDescription.Clear();
                         e.Handled = false;
                     }
                 }
-                catch (System.Exception e1)
+                catch (System.Exception)
                 {
                 }
             }
@@ -525,9 +525,9 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
         {
             if (listViewTemplateCommandList.SelectedItems.Count != 0)
             {
-                foreach (ListViewItem tmplateItem in listViewTemplateCommandList.SelectedItems)
+                foreach (ListViewItem templateItem in listViewTemplateCommandList.SelectedItems)
                 {
-                    listViewTemplateCommandList.Items.Remove(tmplateItem);
+                    listViewTemplateCommandList.Items.Remove(templateItem);
                 }
             }
         }
@@ -634,20 +634,15 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
         {
             Thread th = new Thread(delegate()
             {
-                MethodInvoker invoker = null;
-                OpenFileDialog ofDia = new OpenFileDialog();
-                if (ofDia.ShowDialog() == DialogResult.OK)
+                OpenFileDialog openFileDialog = new OpenFileDialog();
+                if (openFileDialog.ShowDialog() == DialogResult.OK)
                 {
-                    if (invoker == null)
-                    {
-                        invoker = new MethodInvoker(delegate()
-                            {
-                                textBoxFilenameOfTemplateCommandList.Text = ofDia.FileName;
-                                this.toolTipMainForm.SetToolTip(this.textBoxFilenameOfTemplateCommandList, ofDia.FileName);
-                            }
-                        );
-                    }
-                    this.Invoke(invoker);
+                    this.Invoke(new MethodInvoker(delegate()
+                        {
+                            textBoxFilenameOfTemplateCommandList.Text = openFileDialog.FileName;
+                            this.toolTipMainForm.SetToolTip(this.textBoxFilenameOfTemplateCommandList, openFileDialog.FileName);
+                        }
+                    ));
                 }
             });
             th.TrySetApartmentState(ApartmentState.STA);
@@ -669,11 +664,11 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
         {
             get
             {
-                if (radioButtonUpdateDevide_64.Checked)
+                if (radioButtonUpdateDivide_64.Checked)
                 {
                     return EnumUpdateFilePartitionMode._64;
                 }
-                else if (radioButtonUpdateDevide_32.Checked)
+                else if (radioButtonUpdateDivide_32.Checked)
                 {
                     return EnumUpdateFilePartitionMode._32;
                 }
@@ -710,34 +705,34 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
 
         private void buttonUpdateFileSelect_Click(object sender, EventArgs e)
         {
-            OpenFileDialog openfileD = new OpenFileDialog();
+            OpenFileDialog openFileDialog = new OpenFileDialog();
             if (radioButtonUpdateMain.Checked)
             {
-                openfileD.Filter = "Main files|Main.exe|All files(*.*)|*.*";
+                openFileDialog.Filter = "Main files|Main.exe|All files(*.*)|*.*";
             }
             else if (radioButtonUpdateAds.Checked)
             {
-                openfileD.Filter = "ADS files|ADS.exe|All files(*.*)|*.*";
+                openFileDialog.Filter = "ADS files|ADS.exe|All files(*.*)|*.*";
             }
             else if (radioButtonUpdateAcs.Checked)
             {
-                openfileD.Filter = "ACS files|ACS.exe|All files(*.*)|*.*";
+                openFileDialog.Filter = "ACS files|ACS.exe|All files(*.*)|*.*";
             }
             else if (radioButtonUpdatePicture.Checked)
             {
-                openfileD.Filter = "TakePicture files|TakePicture.exe|All files(*.*)|*.*";
+                openFileDialog.Filter = "TakePicture files|TakePicture.exe|All files(*.*)|*.*";
             }
             else
             {
-                openfileD.Filter = "All files(*.*)|*.*";
+                openFileDialog.Filter = "All files(*.*)|*.*";
             }
 
-            DialogResult result = openfileD.ShowDialog();
+            DialogResult result = openFileDialog.ShowDialog();
             if (result == DialogResult.OK)
             {
-                String fileName = openfileD.FileName;
+                String fileName = openFileDialog.FileName;
                 textBoxUpdateFilename.Text = fileName;
-                updateFie = new UpdateFile(fileName);
+                updateFile = new UpdateFile(fileName);
                 buttonSendUpdateData.Enabled = true;
                 buttonRefreshUpdate.Enabled = true;
                 buttonChangeUpdateMode.Enabled = true;
@@ -751,7 +746,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
 
         private void buttonSendUpdateData_Click(object sender, EventArgs e)
         {
-            if (File.Exists(textBoxUpdateFilename.Text) & updateFie.Available)
+            if (File.Exists(textBoxUpdateFilename.Text) & updateFile.Available)
             {
                 if (listViewUpdateRequestNumber.SelectedItems.Count != 0)
                 {
@@ -759,9 +754,9 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                     EnumUpdateFilePartitionMode updateMode = (EnumUpdateFilePartitionMode)Convert.ToUInt16(listViewUpdateRequestNumber.SelectedItems[0].SubItems[1].Text);
                     EnumUpdateProgramKind updateProgram = (EnumUpdateProgramKind)Convert.ToUInt16(listViewUpdateRequestNumber.SelectedItems[0].SubItems[2].Text);
                     int segmentLengthForDisplay;
-                    byte[] currentsendCommnad = updateFie.GetUpdatePacket(segment, updateMode, updateProgram, out segmentLengthForDisplay);
+                    byte[] updatePacket = updateFile.GetUpdatePacket(segment, updateMode, updateProgram, out segmentLengthForDisplay);
 
-                    sendCommand(currentsendCommnad);
+                    sendCommand(updatePacket);
                     listViewUpdateRequestNumber.SelectedItems[0].Group = listViewGroupUpdateSent;
                     listViewUpdateRequestNumber.SelectedItems[0].Selected = false;
                     if (listViewGroupUpdateRequested.Items.Count != 0)
@@ -774,7 +769,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
 
         private void buttonSendUpdateDataAll_Click(object sender, EventArgs e)
         {
-            if (File.Exists(textBoxUpdateFilename.Text) & updateFie.Available)
+            if (File.Exists(textBoxUpdateFilename.Text) & updateFile.Available)
             {
                 while (listViewGroupUpdateRequested.Items.Count != 0)
                 {
@@ -784,9 +779,9 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                     EnumUpdateFilePartitionMode updateMode = (EnumUpdateFilePartitionMode)Convert.ToUInt16(item.SubItems[1].Text);
                     EnumUpdateProgramKind updateProgram = (EnumUpdateProgramKind)Convert.ToUInt16(item.SubItems[2].Text);
                     int segmentLengthForDisplay;
-                    byte[] currentsendCommnad = updateFie.GetUpdatePacket(segment, updateMode, updateProgram, out segmentLengthForDisplay);
+                    byte[] updatePacket = updateFile.GetUpdatePacket(segment, updateMode, updateProgram, out segmentLengthForDisplay);
 
-                    sendCommand(currentsendCommnad);
+                    sendCommand(updatePacket);
                     item.Group = listViewGroupUpdateSent;
                     item.Selected = false;
                 }
@@ -804,8 +799,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
 
             List<byte> commandBytes = new List<byte>();
             commandBytes.AddRange(new byte[] { 0x53, 0x59, 0x53, 0x81, 0x8b });//Command
-            UInt32 adr = UInt32.MaxValue;
-            commandBytes.AddRange(BitConverter.GetBytes((UInt32)adr));
+            commandBytes.AddRange(BitConverter.GetBytes(UInt32.MaxValue));
             commandBytes.Add((Byte)updateMode);
             commandBytes.Add((Byte)updateKind);
 
@@ -835,9 +829,9 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
             if(updateKind == EnumUpdateProgramKind.Other)
             {
                 string relativePath = this.textBoxUpdateOtherFilename.Text;
-                byte[] relativePathAsBytea = Encoding.ASCII.GetBytes(relativePath);
-                cmdByteList.Add((byte)relativePathAsBytea.Length);
-                cmdByteList.AddRange(relativePathAsBytea);
+                byte[] relativePathBytes = Encoding.ASCII.GetBytes(relativePath);
+                cmdByteList.Add((byte)relativePathBytes.Length);
+                cmdByteList.AddRange(relativePathBytes);
             }
 
             sendCommand(cmdByteList.ToArray());

@@ -19,7 +19,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
 {
 	public partial class MainForm : Form
 	{
-		private UpdateFile updateFie = null;
+		private UpdateFile updateFile = null;
 		private Thread pictureAutoDownlinkThread = null;		// 画像ダウンリンク用スレッド
 
 		private System.Windows.Forms.TabControl tabControlTerminal;
@@ -80,10 +80,10 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
         private RadioButton radioButtonUplinkGmskAx25;
         private RadioButton radioButtonUplinkGmskSrll;
         private RadioButton radioButtonUplinkAfskSrll;
-		private GroupBox groupBoxUpdateDevide;
-		private RadioButton radioButtonUpdateDevide_32;
-        private RadioButton radioButtonUpdateDevide_16;
-        private RadioButton radioButtonUpdateDevide_64;
+		private GroupBox groupBoxUpdateDivide;
+		private RadioButton radioButtonUpdateDivide_32;
+        private RadioButton radioButtonUpdateDivide_16;
+        private RadioButton radioButtonUpdateDivide_64;
 		private Label labelPdaTime;
 		private Label labelOsTime;
 		private TextBox textBoxSatelliteTime;
@@ -113,7 +113,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
         private Label labelDownloadFilePath;
         private TextBox textBoxDownloadFilePath;
         private Button buttonFileDownloadRefresh;
-        private Button buttonDonwloadSet;
+        private Button buttonDownloadSet;
         private Button buttonDownloadSaveFileOpen;
 		private TextBox textBoxDownloadSaveFilePath;
         private Label label1;
@@ -188,7 +188,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
 		private Panel panel4;
 		private Panel panel5;
         private Button buttonOpenTemplateCommandList;
-        private ContextMenuStrip contextMenuStripTemplateCommnad;
+        private ContextMenuStrip contextMenuStripTemplateCommand;
         private ListView listViewTemplateCommandList;
         private ToolStripMenuItem toolStripMenuItemDeleteTemplateCommand;
         private ToolStripMenuItem toolStripMenuItemTakeUpTemplateCommandItem;
@@ -315,13 +315,13 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
 		/// </summary>
         private void DownlinkTNC_Received(object sender, ReceivedEventArgs e)
         {
-            FileStream udpLog = new FileStream("downlinkLog.bin", System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write, System.IO.FileShare.Read);
-            BinaryWriter bwDownlinkLog = new BinaryWriter(udpLog);
-            udpLog.Seek(0, SeekOrigin.End);
+            FileStream downlinkLogStream = new FileStream("downlinkLog.bin", System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write, System.IO.FileShare.Read);
+            BinaryWriter bwDownlinkLog = new BinaryWriter(downlinkLogStream);
+            downlinkLogStream.Seek(0, SeekOrigin.End);
             bwDownlinkLog.Write(e.ReceivedData);
             bwDownlinkLog.Flush();
             bwDownlinkLog.Close();
-            udpLog.Dispose();
+            downlinkLogStream.Dispose();
             this.Invoke((MethodInvoker)delegate
             {
                 textBoxDownlinkRawData.AppendText(BitConverter.ToString(e.ReceivedData).Replace("-", " ") + " ");

@@ -275,7 +275,7 @@ namespace GroundStation.Tests
             {
                 File.WriteAllBytes("program.bin", Enumerable.Range(0, 100).Select(i => (byte)i).ToArray());
                 app.Get<TextBox>("textBoxUpdateFilename").Text = "program.bin";
-                app.Set("updateFie", new UpdateFile("program.bin"));
+                app.Set("updateFile", new UpdateFile("program.bin"));
                 app.Analyse(Packets.Make(EnumFmPacketMode.MainUpdate, 0, 23).Put(16, 0, 0, 2).Put(19, 1, 0, 0, 0));
                 ListView requests = app.Get<ListView>("listViewUpdateRequestNumber");
                 // The upload tab is removed in this build, so the list gets its window here: without
