@@ -82,22 +82,22 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
         /// FRAMの書き込み状態を読み出し
         /// </summary>
         /// <param name="address"></param>
-        /// <param name="Size"></param>
+        /// <param name="size"></param>
         /// <returns></returns>
-        public static bool[] GetEnable(int address, int Size)
+        public static bool[] GetEnable(int address, int size)
         {
-            if (Size < 0 || address < 0 || address > limitAddress)
+            if (size < 0 || address < 0 || address > limitAddress)
             {
                 // Invalid arguments give an empty array rather than an exception.
                 address = 0;
-                Size = 0;
+                size = 0;
             }
-            if (Size + address > framSize)     // 境界チェック
+            if (size + address > framSize)     // 境界チェック
             {
-                Size = framSize - address;
+                size = framSize - address;
             }
 
-            byte[] data = new byte[Size];
+            byte[] data = new byte[size];
 
             // OpenOrCreate creates an empty file if none exists, so reads still work after Clear.
             System.IO.FileStream fs = new System.IO.FileStream(framDataFilename, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite, System.IO.FileShare.Read);
@@ -116,20 +116,20 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
         /// FRAM内容を取得
         /// </summary>
         /// <param name="address"></param>
-        /// <param name="Size"></param>
+        /// <param name="size"></param>
         /// <returns></returns>
-        public static byte[] GetData(int address, int Size)
+        public static byte[] GetData(int address, int size)
         {
-            if (Size < 0 || address < 0 || address > limitAddress)
+            if (size < 0 || address < 0 || address > limitAddress)
             {
-                address = 0; Size = 0;
+                address = 0; size = 0;
             }
-            if (Size + address > framSize)     // 境界チェック
+            if (size + address > framSize)     // 境界チェック
             {
-                Size = framSize - address;
+                size = framSize - address;
             }
 
-            byte[] data = new byte[Size];
+            byte[] data = new byte[size];
 
             System.IO.FileStream fs = new System.IO.FileStream(framDataFilename, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite, System.IO.FileShare.Read);
             // Same bounds handling as GetEnable, but reads the data half.

@@ -199,7 +199,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                     xPathIterator.MoveNext();
                     XPathNavigator   thisNode=xPathIterator.Current.Clone();
                     XPathNavigator   rootNode=thisNode.Clone();
-                    bool             flag=false;
+                    bool             expanded=false;
                     if (thisNode.MoveToAttribute("name", string.Empty))
                         while (true)
                         {
@@ -226,7 +226,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                                             thisNode.InsertBefore(thisDefine);
                                         }while(thisDefine.MoveToNext());
                                         thisNode.DeleteSelf();
-                                        flag = true;
+                                        expanded = true;
                                         break;
                                     }
                                 }
@@ -235,7 +235,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                                     thisDefine.DeleteSelf();
                                 }
                             }
-                            if (flag)
+                            if (expanded)
                                 break;
                         }
                     else

@@ -236,7 +236,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
         {
             // The index is the segment number, which AddSegment has already checked against the
             // segment count.
-            this.StatusMapping[(int)segmentNumber] = EnumSegmentStatus.Received;
+            this.StatusMapping[segmentNumber] = EnumSegmentStatus.Received;
         }
 
     }

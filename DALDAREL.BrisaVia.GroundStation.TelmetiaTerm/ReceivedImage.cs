@@ -124,7 +124,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
         {
             // Updates the map only; addPictureDataToFile writes the matching flag byte on disk
             // before calling this.
-            this.StatusMapping[(int)segmentNumber] = EnumSegmentStatus.Received;
+            this.StatusMapping[segmentNumber] = EnumSegmentStatus.Received;
 
         }
 
@@ -141,10 +141,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
 
                 // E.g. PDA 2, image 5 in JPEG gives \Picture\2_5.JPEG.bin, so each PDA, image and
                 // format combination keeps its own file across runs.
-                string filename = "\\Picture\\" + PdaNumber + "_" + ImageID + "." + ImageFormat.ToString() + ".bin";
-
-
-                return filename;
+                return "\\Picture\\" + PdaNumber + "_" + ImageID + "." + ImageFormat.ToString() + ".bin";
             }
         }
 

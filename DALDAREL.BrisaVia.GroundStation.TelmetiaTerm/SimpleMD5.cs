@@ -359,15 +359,15 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
 
             // Copies the digest into a new array, so the caller does not hold the context's own
             // buffer.
-            byte[] plugMD5Array = new byte[16];
-            for (int i = 0; i < plugMD5Array.Length; i++)
+            byte[] md5Digest = new byte[16];
+            for (int i = 0; i < md5Digest.Length; i++)
             {
-                plugMD5Array[i] = mdContext.digest[i];
+                md5Digest[i] = mdContext.digest[i];
             }
 
             fileObj.Dispose();
 
-            return plugMD5Array;
+            return md5Digest;
         }
 
 

@@ -88,40 +88,40 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
 
             BinaryReader reader = new BinaryReader(fileStream);
 
-            int DIVIDE, TOTAL_SEGMENT_NUMBER;
+            int segmentSize, totalSegmentNumber;
 
             switch (partitionMode)
             {
-                case EnumUpdateFilePartitionMode._64:   dataSize = DIVIDE = 64; break;
-                case EnumUpdateFilePartitionMode._32:  dataSize = DIVIDE = 32; break;
-                case EnumUpdateFilePartitionMode._16:  dataSize = DIVIDE = 16; break;
-                default: dataSize = DIVIDE = 64; break;
+                case EnumUpdateFilePartitionMode._64:   dataSize = segmentSize = 64; break;
+                case EnumUpdateFilePartitionMode._32:  dataSize = segmentSize = 32; break;
+                case EnumUpdateFilePartitionMode._16:  dataSize = segmentSize = 16; break;
+                default: dataSize = segmentSize = 64; break;
             }
 
-            // The segment count is the file size divided by DIVIDE, rounded up: 100 bytes at 64
+            // The segment count is the file size divided by segmentSize, rounded up: 100 bytes at 64
             // give 2, and 128 bytes also give 2.
-            TOTAL_SEGMENT_NUMBER = (int)(fileStream.Length / DIVIDE + 1);
-            if ((fileStream.Length % DIVIDE) == 0) TOTAL_SEGMENT_NUMBER--;
+            totalSegmentNumber = (int)(fileStream.Length / segmentSize + 1);
+            if ((fileStream.Length % segmentSize) == 0) totalSegmentNumber--;
 
             // Segments are numbered from 0, so a number from the count up throws. The last
             // segment takes the remainder of the file size as its data length, if there is one.
-            if (segmentNumber >= TOTAL_SEGMENT_NUMBER)
+            if (segmentNumber >= totalSegmentNumber)
             {
                 throw new Exception("要求したセグメントはファイルの範囲外です\r\n");
             }
-            else if (segmentNumber == TOTAL_SEGMENT_NUMBER - 1 && (fileStream.Length % DIVIDE) != 0)
+            else if (segmentNumber == totalSegmentNumber - 1 && (fileStream.Length % segmentSize) != 0)
             {
-                dataSize = (int)(fileStream.Length % DIVIDE);
+                dataSize = (int)(fileStream.Length % segmentSize);
             }
 
-            fileStream.Seek(DIVIDE * segmentNumber, SeekOrigin.Begin);
+            fileStream.Seek(segmentSize * segmentNumber, SeekOrigin.Begin);
             byte[] segmentData = reader.ReadBytes(dataSize);
 
             // The checksum is the sum of the data bytes kept in 16 bits, wrapping past 65535.
-            UInt16 arrSum = 0;
+            UInt16 checkSum = 0;
             for (int i = 0; i < dataSize; i++)
             {
-                arrSum += segmentData[i];
+                checkSum += segmentData[i];
             }
 
             List<byte> sendPacket = new List<byte>();
@@ -131,7 +131,7 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
             // sends a size of 0.
             sendPacket.AddRange(BitConverter.GetBytes(FileSize));
             sendPacket.AddRange(BitConverter.GetBytes(segmentNumber));
-            sendPacket.AddRange(BitConverter.GetBytes(arrSum));
+            sendPacket.AddRange(BitConverter.GetBytes(checkSum));
             
             sendPacket.Add((byte)mode);
             sendPacket.Add((byte)kind);
@@ -156,11 +156,11 @@ namespace DALDAREL.BrisaVia.GroundStation.TelmetiaTerm
                 if (listPosition >= RequestSegmentList.Count) listPosition = 0;
 
                 UInt16 segmentNumber = RequestSegmentList[listPosition].SegmentNumber;
-                EnumUpdateFilePartitionMode plugMode = RequestSegmentList[listPosition].Mode;
-                EnumUpdateProgramKind plugKind = RequestSegmentList[listPosition].Kind;
+                EnumUpdateFilePartitionMode requestMode = RequestSegmentList[listPosition].Mode;
+                EnumUpdateProgramKind requestKind = RequestSegmentList[listPosition].Kind;
                 listPosition++;
                 
-                return GetUpdatePacket(segmentNumber, plugMode, plugKind, out dataSize);
+                return GetUpdatePacket(segmentNumber, requestMode, requestKind, out dataSize);
             }
         }
 
